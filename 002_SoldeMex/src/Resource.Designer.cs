@@ -50,6 +50,36 @@ namespace SoldeMex
 		public partial class Color
 		{
 			
+			// aapt resource value: 0x7f060010
+			public const int FLRIDPrimarySoftBlue = 2131099664;
+			
+			// aapt resource value: 0x7f060011
+			public const int HitRISCGreen = 2131099665;
+			
+			// aapt resource value: 0x7f060012
+			public const int HitRISCRed = 2131099666;
+			
+			// aapt resource value: 0x7f060013
+			public const int HitRISCYellow = 2131099667;
+			
+			// aapt resource value: 0x7f060014
+			public const int LemonLime = 2131099668;
+			
+			// aapt resource value: 0x7f060015
+			public const int LemonLimeMedium = 2131099669;
+			
+			// aapt resource value: 0x7f060016
+			public const int RISCAmbiguous = 2131099670;
+			
+			// aapt resource value: 0x7f060017
+			public const int RISCIdentified = 2131099671;
+			
+			// aapt resource value: 0x7f060018
+			public const int RISCNotIdentified = 2131099672;
+			
+			// aapt resource value: 0x7f060019
+			public const int RowAlternate = 2131099673;
+			
 			// aapt resource value: 0x7f060005
 			public const int dataheadercolor = 2131099653;
 			
@@ -120,11 +150,20 @@ namespace SoldeMex
 			// aapt resource value: 0x7f020002
 			public const int btncheckgreen = 2130837506;
 			
+			// aapt resource value: 0x7f02000a
+			public const int btnGreenChk = 2130837514;
+			
+			// aapt resource value: 0x7f02000b
+			public const int btnRedExc = 2130837515;
+			
 			// aapt resource value: 0x7f020003
 			public const int defaultphoto = 2130837507;
 			
 			// aapt resource value: 0x7f020004
 			public const int enrollprintback = 2130837508;
+			
+			// aapt resource value: 0x7f02000c
+			public const int FingerPrintPhotoIcon = 2130837516;
 			
 			// aapt resource value: 0x7f020005
 			public const int ic_launcher = 2130837509;
@@ -153,6 +192,42 @@ namespace SoldeMex
 		
 		public partial class Id
 		{
+			
+			// aapt resource value: 0x7f080098
+			public const int AssociationDescriptionView = 2131230872;
+			
+			// aapt resource value: 0x7f080099
+			public const int AssociationNameGivenView = 2131230873;
+			
+			// aapt resource value: 0x7f08009a
+			public const int AssociationPhotoView = 2131230874;
+			
+			// aapt resource value: 0x7f08009b
+			public const int DataLinearLayout = 2131230875;
+			
+			// aapt resource value: 0x7f08009c
+			public const int DataScrollView = 2131230876;
+			
+			// aapt resource value: 0x7f08009d
+			public const int DatePrintedView = 2131230877;
+			
+			// aapt resource value: 0x7f08009e
+			public const int Enrollinstructions_form = 2131230878;
+			
+			// aapt resource value: 0x7f08009f
+			public const int HitCountView = 2131230879;
+			
+			// aapt resource value: 0x7f0800a0
+			public const int HitPhotoView = 2131230880;
+			
+			// aapt resource value: 0x7f0800a1
+			public const int NameTextView = 2131230881;
+			
+			// aapt resource value: 0x7f0800a2
+			public const int action_capture_finger = 2131230882;
+			
+			// aapt resource value: 0x7f0800a3
+			public const int action_capture_finger_details = 2131230883;
 			
 			// aapt resource value: 0x7f080085
 			public const int action_changepassword = 2131230853;
@@ -208,6 +283,9 @@ namespace SoldeMex
 			// aapt resource value: 0x7f080090
 			public const int action_review = 2131230864;
 			
+			// aapt resource value: 0x7f0800a4
+			public const int action_skip = 2131230884;
+			
 			// aapt resource value: 0x7f080081
 			public const int action_skipfpenrollment = 2131230849;
 			
@@ -229,11 +307,26 @@ namespace SoldeMex
 			// aapt resource value: 0x7f08008a
 			public const int action_transactionretention = 2131230858;
 			
+			// aapt resource value: 0x7f0800a5
+			public const int action_trantimes = 2131230885;
+			
+			// aapt resource value: 0x7f0800a6
+			public const int action_view_prints = 2131230886;
+			
 			// aapt resource value: 0x7f080091
 			public const int action_viewerrmsgs = 2131230865;
 			
 			// aapt resource value: 0x7f080080
 			public const int action_viewprints = 2131230848;
+			
+			// aapt resource value: 0x7f0800a7
+			public const int activity_enroll_wiz_dialog = 2131230887;
+			
+			// aapt resource value: 0x7f0800a8
+			public const int activity_verify_questions = 2131230888;
+			
+			// aapt resource value: 0x7f0800a9
+			public const int btnCameraFrontBack = 2131230889;
 			
 			// aapt resource value: 0x7f080004
 			public const int btnCancel = 2131230724;
@@ -253,11 +346,23 @@ namespace SoldeMex
 			// aapt resource value: 0x7f080038
 			public const int btnNext = 2131230776;
 			
+			// aapt resource value: 0x7f0800aa
+			public const int btnNo = 2131230890;
+			
 			// aapt resource value: 0x7f080005
 			public const int btnOK = 2131230725;
 			
 			// aapt resource value: 0x7f08005f
 			public const int btnPullRegistration = 2131230815;
+			
+			// aapt resource value: 0x7f0800ab
+			public const int btnRetry = 2131230891;
+			
+			// aapt resource value: 0x7f0800ac
+			public const int btnShellNumCancel = 2131230892;
+			
+			// aapt resource value: 0x7f0800ad
+			public const int btnShellNumSubmit = 2131230893;
 			
 			// aapt resource value: 0x7f080048
 			public const int btnSignIn = 2131230792;
@@ -270,6 +375,33 @@ namespace SoldeMex
 			
 			// aapt resource value: 0x7f080052
 			public const int btnYES = 2131230802;
+			
+			// aapt resource value: 0x7f0800ae
+			public const int btnYes = 2131230894;
+			
+			// aapt resource value: 0x7f0800af
+			public const int camera_preview_layout = 2131230895;
+			
+			// aapt resource value: 0x7f0800b0
+			public const int camera_preview_layout_chk_face = 2131230896;
+			
+			// aapt resource value: 0x7f0800b1
+			public const int camera_preview_layout_chk_flash = 2131230897;
+			
+			// aapt resource value: 0x7f0800b2
+			public const int camera_preview_layout_img_face = 2131230898;
+			
+			// aapt resource value: 0x7f0800b3
+			public const int camera_preview_layout_option_buttons = 2131230899;
+			
+			// aapt resource value: 0x7f0800b4
+			public const int camera_preview_layout_retry_ok = 2131230900;
+			
+			// aapt resource value: 0x7f0800b5
+			public const int camera_preview_layout_take_picture = 2131230901;
+			
+			// aapt resource value: 0x7f0800b6
+			public const int cell = 2131230902;
 			
 			// aapt resource value: 0x7f080012
 			public const int chkCaptureAssociation = 2131230738;
@@ -298,8 +430,35 @@ namespace SoldeMex
 			// aapt resource value: 0x7f08007c
 			public const int contentFrame = 2131230844;
 			
+			// aapt resource value: 0x7f0800b7
+			public const int enroll_wiz_status = 2131230903;
+			
+			// aapt resource value: 0x7f0800b8
+			public const int enroll_wiz_status_message = 2131230904;
+			
+			// aapt resource value: 0x7f0800b9
+			public const int enrollinstructions = 2131230905;
+			
+			// aapt resource value: 0x7f0800ba
+			public const int enrollinstructions_btnnext = 2131230906;
+			
+			// aapt resource value: 0x7f0800bb
+			public const int enrollinstructions_status = 2131230907;
+			
+			// aapt resource value: 0x7f0800bc
+			public const int enrollinstructions_status_message = 2131230908;
+			
+			// aapt resource value: 0x7f0800bd
+			public const int etPassword = 2131230909;
+			
+			// aapt resource value: 0x7f0800be
+			public const int etUserName = 2131230910;
+			
 			// aapt resource value: 0x7f08001f
 			public const int imgAssociationPhoto = 2131230751;
+			
+			// aapt resource value: 0x7f0800bf
+			public const int imgBarcode = 2131230911;
 			
 			// aapt resource value: 0x7f080074
 			public const int imgFP1 = 2131230836;
@@ -337,11 +496,26 @@ namespace SoldeMex
 			// aapt resource value: 0x7f080034
 			public const int imgRT = 2131230772;
 			
+			// aapt resource value: 0x7f0800c0
+			public const int imgli = 2131230912;
+			
+			// aapt resource value: 0x7f0800c1
+			public const int imglt = 2131230913;
+			
+			// aapt resource value: 0x7f0800c2
+			public const int imgri = 2131230914;
+			
+			// aapt resource value: 0x7f0800c3
+			public const int imgrt = 2131230915;
+			
 			// aapt resource value: 0x7f08001c
 			public const int infoLayout = 2131230748;
 			
 			// aapt resource value: 0x7f080078
 			public const int layoutColHeader = 2131230840;
+			
+			// aapt resource value: 0x7f0800c4
+			public const int layoutColHeaders = 2131230916;
 			
 			// aapt resource value: 0x7f080077
 			public const int layoutRow = 2131230839;
@@ -370,6 +544,12 @@ namespace SoldeMex
 			// aapt resource value: 0x7f080028
 			public const int llDataControl = 2131230760;
 			
+			// aapt resource value: 0x7f0800c5
+			public const int ll_Form = 2131230917;
+			
+			// aapt resource value: 0x7f0800c6
+			public const int ll_Progress = 2131230918;
+			
 			// aapt resource value: 0x7f080044
 			public const int login_form = 2131230788;
 			
@@ -378,6 +558,63 @@ namespace SoldeMex
 			
 			// aapt resource value: 0x7f080043
 			public const int login_status_message = 2131230787;
+			
+			// aapt resource value: 0x7f0800c7
+			public const int menuContextMainDateInfo = 2131230919;
+			
+			// aapt resource value: 0x7f0800c8
+			public const int menuContextMainDetails = 2131230920;
+			
+			// aapt resource value: 0x7f0800c9
+			public const int menuContextMainRetry = 2131230921;
+			
+			// aapt resource value: 0x7f0800ca
+			public const int menuContextMainReview = 2131230922;
+			
+			// aapt resource value: 0x7f0800cb
+			public const int menuContextMainViewPrints = 2131230923;
+			
+			// aapt resource value: 0x7f0800cc
+			public const int menuMainChangePassword = 2131230924;
+			
+			// aapt resource value: 0x7f0800cd
+			public const int menuMainCheckURL = 2131230925;
+			
+			// aapt resource value: 0x7f0800ce
+			public const int menuMainDeviceInfo = 2131230926;
+			
+			// aapt resource value: 0x7f0800cf
+			public const int menuMainDeviceSettings = 2131230927;
+			
+			// aapt resource value: 0x7f0800d0
+			public const int menuMainFPScan = 2131230928;
+			
+			// aapt resource value: 0x7f0800d1
+			public const int menuMainRegistration = 2131230929;
+			
+			// aapt resource value: 0x7f0800d2
+			public const int menuMainResponseBeep = 2131230930;
+			
+			// aapt resource value: 0x7f0800d3
+			public const int menuMainResponseVibrate = 2131230931;
+			
+			// aapt resource value: 0x7f0800d4
+			public const int menuMainRetention = 2131230932;
+			
+			// aapt resource value: 0x7f0800d5
+			public const int menuMainSORScan = 2131230933;
+			
+			// aapt resource value: 0x7f0800d6
+			public const int menuMainTestTransaction = 2131230934;
+			
+			// aapt resource value: 0x7f0800d7
+			public const int menuMinus = 2131230935;
+			
+			// aapt resource value: 0x7f0800d8
+			public const int menuPlus = 2131230936;
+			
+			// aapt resource value: 0x7f0800d9
+			public const int nextbttn = 2131230937;
 			
 			// aapt resource value: 0x7f08007a
 			public const int pbProgress = 2131230842;
@@ -391,8 +628,41 @@ namespace SoldeMex
 			// aapt resource value: 0x7f08004a
 			public const int picLayoutSub = 2131230794;
 			
+			// aapt resource value: 0x7f0800da
+			public const int prevbttn = 2131230938;
+			
+			// aapt resource value: 0x7f0800db
+			public const int progressBar = 2131230939;
+			
+			// aapt resource value: 0x7f0800dc
+			public const int radioFBINOMATCH = 2131230940;
+			
 			// aapt resource value: 0x7f08000f
 			public const int radioGroup = 2131230735;
+			
+			// aapt resource value: 0x7f0800dd
+			public const int radioGroupFunctions = 2131230941;
+			
+			// aapt resource value: 0x7f0800de
+			public const int radioMickeyMouse = 2131230942;
+			
+			// aapt resource value: 0x7f0800df
+			public const int radioRIDAMBIGUOUS = 2131230943;
+			
+			// aapt resource value: 0x7f0800e0
+			public const int radioRIDHIT = 2131230944;
+			
+			// aapt resource value: 0x7f0800e1
+			public const int radioRISCHITRIDHIT = 2131230945;
+			
+			// aapt resource value: 0x7f0800e2
+			public const int radioRISCHITRIDNoHIT = 2131230946;
+			
+			// aapt resource value: 0x7f0800e3
+			public const int radioRISCNOHITRIDHIT = 2131230947;
+			
+			// aapt resource value: 0x7f0800e4
+			public const int radioTestGroup = 2131230948;
 			
 			// aapt resource value: 0x7f08006d
 			public const int rbFBINOMATCH = 2131230829;
@@ -448,8 +718,14 @@ namespace SoldeMex
 			// aapt resource value: 0x7f080027
 			public const int svScrollView = 2131230759;
 			
+			// aapt resource value: 0x7f0800e5
+			public const int tv_Progress = 2131230949;
+			
 			// aapt resource value: 0x7f08005a
 			public const int txtAgencyORI = 2131230810;
+			
+			// aapt resource value: 0x7f0800e6
+			public const int txtApplication = 2131230950;
 			
 			// aapt resource value: 0x7f080023
 			public const int txtAssociationNameDescription = 2131230755;
@@ -472,6 +748,9 @@ namespace SoldeMex
 			// aapt resource value: 0x7f080002
 			public const int txtDescription = 2131230722;
 			
+			// aapt resource value: 0x7f0800e7
+			public const int txtDeviceId = 2131230951;
+			
 			// aapt resource value: 0x7f08005e
 			public const int txtDeviceIdentifier = 2131230814;
 			
@@ -486,6 +765,9 @@ namespace SoldeMex
 			
 			// aapt resource value: 0x7f08005b
 			public const int txtDeviceORI = 2131230811;
+			
+			// aapt resource value: 0x7f0800e8
+			public const int txtEnrollInstructionsMessage = 2131230952;
 			
 			// aapt resource value: 0x7f080050
 			public const int txtFBI = 2131230800;
@@ -505,6 +787,9 @@ namespace SoldeMex
 			// aapt resource value: 0x7f08002b
 			public const int txtHitCount = 2131230763;
 			
+			// aapt resource value: 0x7f0800e9
+			public const int txtICC = 2131230953;
+			
 			// aapt resource value: 0x7f080000
 			public const int txtInstructions = 2131230720;
 			
@@ -513,6 +798,15 @@ namespace SoldeMex
 			
 			// aapt resource value: 0x7f080033
 			public const int txtLT = 2131230771;
+			
+			// aapt resource value: 0x7f0800ea
+			public const int txtMEID = 2131230954;
+			
+			// aapt resource value: 0x7f0800eb
+			public const int txtMachine = 2131230955;
+			
+			// aapt resource value: 0x7f0800ec
+			public const int txtMessage = 2131230956;
 			
 			// aapt resource value: 0x7f080001
 			public const int txtMoniker = 2131230721;
@@ -534,6 +828,9 @@ namespace SoldeMex
 			
 			// aapt resource value: 0x7f080047
 			public const int txtPasswordPeek = 2131230791;
+			
+			// aapt resource value: 0x7f0800ed
+			public const int txtPeek = 2131230957;
 			
 			// aapt resource value: 0x7f080007
 			public const int txtPhoneMachineName = 2131230727;
@@ -595,6 +892,9 @@ namespace SoldeMex
 			// aapt resource value: 0x7f08000a
 			public const int txtScannerSerialNumber = 2131230730;
 			
+			// aapt resource value: 0x7f0800ee
+			public const int txtSerialNumber = 2131230958;
+			
 			// aapt resource value: 0x7f080068
 			public const int txtShellNum = 2131230824;
 			
@@ -609,6 +909,18 @@ namespace SoldeMex
 			
 			// aapt resource value: 0x7f080045
 			public const int txtUsername = 2131230789;
+			
+			// aapt resource value: 0x7f0800ef
+			public const int txtVerifyInstructionsMessage = 2131230959;
+			
+			// aapt resource value: 0x7f0800f0
+			public const int txt_TextBlob = 2131230960;
+			
+			// aapt resource value: 0x7f0800f1
+			public const int verify_status = 2131230961;
+			
+			// aapt resource value: 0x7f0800f2
+			public const int verify_status_message = 2131230962;
 			
 			static Id()
 			{
@@ -662,6 +974,9 @@ namespace SoldeMex
 			// aapt resource value: 0x7f03000c
 			public const int activity_prompt_user = 2130903052;
 			
+			// aapt resource value: 0x7f03001b
+			public const int activity_questions_instructions = 2130903067;
+			
 			// aapt resource value: 0x7f03000d
 			public const int activity_registration = 2130903053;
 			
@@ -680,23 +995,80 @@ namespace SoldeMex
 			// aapt resource value: 0x7f030012
 			public const int activity_test_transaction = 2130903058;
 			
+			// aapt resource value: 0x7f03001c
+			public const int activity_testtransaction = 2130903068;
+			
 			// aapt resource value: 0x7f030013
 			public const int activity_text_blob = 2130903059;
+			
+			// aapt resource value: 0x7f03001d
+			public const int activity_textblob = 2130903069;
 			
 			// aapt resource value: 0x7f030014
 			public const int activity_user_question_capture = 2130903060;
 			
+			// aapt resource value: 0x7f03001e
+			public const int activity_verify_questions = 2130903070;
+			
 			// aapt resource value: 0x7f030015
 			public const int activity_view_prints = 2130903061;
 			
+			// aapt resource value: 0x7f03001f
+			public const int AssociationView = 2130903071;
+			
+			// aapt resource value: 0x7f030020
+			public const int DeviceInfo = 2130903072;
+			
+			// aapt resource value: 0x7f030021
+			public const int DeviceSettings = 2130903073;
+			
+			// aapt resource value: 0x7f030022
+			public const int DisplayImage = 2130903074;
+			
+			// aapt resource value: 0x7f030023
+			public const int DisplayRecordLayout = 2130903075;
+			
 			// aapt resource value: 0x7f030016
 			public const int dropdown_item = 2130903062;
+			
+			// aapt resource value: 0x7f030024
+			public const int EnrollInstructions = 2130903076;
+			
+			// aapt resource value: 0x7f030025
+			public const int Layout_MatchDataActivity = 2130903077;
+			
+			// aapt resource value: 0x7f030026
+			public const int Layout_PasswordChangeActivity = 2130903078;
+			
+			// aapt resource value: 0x7f030027
+			public const int Layout_RegistrationActivity = 2130903079;
 			
 			// aapt resource value: 0x7f030017
 			public const int list_item_mobileid = 2130903063;
 			
 			// aapt resource value: 0x7f030018
 			public const int Main = 2130903064;
+			
+			// aapt resource value: 0x7f030028
+			public const int PasswordExpire = 2130903080;
+			
+			// aapt resource value: 0x7f030029
+			public const int PhotoCapture = 2130903081;
+			
+			// aapt resource value: 0x7f03002a
+			public const int ShellNumDialog = 2130903082;
+			
+			// aapt resource value: 0x7f03002b
+			public const int spinner_item = 2130903083;
+			
+			// aapt resource value: 0x7f03002c
+			public const int TransactionListElement = 2130903084;
+			
+			// aapt resource value: 0x7f03002d
+			public const int URLView = 2130903085;
+			
+			// aapt resource value: 0x7f03002e
+			public const int ViewPrints = 2130903086;
 			
 			// aapt resource value: 0x7f030019
 			public const int zxingscanneractivitylayout = 2130903065;
@@ -716,6 +1088,21 @@ namespace SoldeMex
 		
 		public partial class Menu
 		{
+			
+			// aapt resource value: 0x7f070008
+			public const int capture_finger_for_enroll_fragment_actions = 2131165192;
+			
+			// aapt resource value: 0x7f070009
+			public const int DisplayRecordMenu = 2131165193;
+			
+			// aapt resource value: 0x7f07000a
+			public const int enrollinstructions = 2131165194;
+			
+			// aapt resource value: 0x7f07000b
+			public const int main_context_menu = 2131165195;
+			
+			// aapt resource value: 0x7f07000c
+			public const int main_menu = 2131165196;
 			
 			// aapt resource value: 0x7f070000
 			public const int menu_display_record = 2131165184;
@@ -741,6 +1128,12 @@ namespace SoldeMex
 			// aapt resource value: 0x7f070007
 			public const int menu_text_blob = 2131165191;
 			
+			// aapt resource value: 0x7f07000d
+			public const int task_enroll_wiz = 2131165197;
+			
+			// aapt resource value: 0x7f07000e
+			public const int textblob_menu = 2131165198;
+			
 			static Menu()
 			{
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -757,6 +1150,12 @@ namespace SoldeMex
 			// aapt resource value: 0x7f040005
 			public const int ApplicationName = 2130968581;
 			
+			// aapt resource value: 0x7f040099
+			public const int BackTitle = 2130968729;
+			
+			// aapt resource value: 0x7f04009a
+			public const int DataTag = 2130968730;
+			
 			// aapt resource value: 0x7f040004
 			public const int Hello = 2130968580;
 			
@@ -766,8 +1165,14 @@ namespace SoldeMex
 			// aapt resource value: 0x7f04002b
 			public const int TAG_TITLE = 2130968619;
 			
+			// aapt resource value: 0x7f04009b
+			public const int TitleTag = 2130968731;
+			
 			// aapt resource value: 0x7f040000
 			public const int app_name = 2130968576;
+			
+			// aapt resource value: 0x7f04009c
+			public const int app_title = 2130968732;
 			
 			// aapt resource value: 0x7f040077
 			public const int association_capturephoto = 2130968695;
@@ -807,6 +1212,9 @@ namespace SoldeMex
 			
 			// aapt resource value: 0x7f040051
 			public const int checkurl_url = 2130968657;
+			
+			// aapt resource value: 0x7f04009d
+			public const int close = 2130968733;
 			
 			// aapt resource value: 0x7f04003b
 			public const int deviceinfo_appversion = 2130968635;
@@ -1093,6 +1501,21 @@ namespace SoldeMex
 			// aapt resource value: 0x7f040006
 			public const int ok = 2130968582;
 			
+			// aapt resource value: 0x7f04009e
+			public const int photocapture_flash = 2130968734;
+			
+			// aapt resource value: 0x7f04009f
+			public const int photocapture_frontback = 2130968735;
+			
+			// aapt resource value: 0x7f0400a0
+			public const int photocapture_overlay = 2130968736;
+			
+			// aapt resource value: 0x7f0400a1
+			public const int photocapture_retry = 2130968737;
+			
+			// aapt resource value: 0x7f0400a2
+			public const int photocapture_takepicture = 2130968738;
+			
 			// aapt resource value: 0x7f040003
 			public const int promptuser_cancel = 2130968579;
 			
@@ -1174,6 +1597,9 @@ namespace SoldeMex
 			// aapt resource value: 0x7f04003e
 			public const int shellnum_prompt = 2130968638;
 			
+			// aapt resource value: 0x7f0400a3
+			public const int shellnum_submit = 2130968739;
+			
 			// aapt resource value: 0x7f04004e
 			public const int testtransaction_FBINOMATCH = 2130968654;
 			
@@ -1200,6 +1626,15 @@ namespace SoldeMex
 			
 			// aapt resource value: 0x7f040097
 			public const int textblob_font_smaller = 2130968727;
+			
+			// aapt resource value: 0x7f0400a4
+			public const int title_activity_enrollinstructions = 2130968740;
+			
+			// aapt resource value: 0x7f0400a5
+			public const int title_activity_login = 2130968741;
+			
+			// aapt resource value: 0x7f0400a6
+			public const int title_activity_main = 2130968742;
 			
 			// aapt resource value: 0x7f04006e
 			public const int userquestioncapture_answer = 2130968686;
