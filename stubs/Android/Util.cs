@@ -1,0 +1,12 @@
+// Stand-in for Android.Util.DisplayMetrics (Mono.Android): a screen of density 1, so sp, dp and
+// pixels are the same.
+namespace Android.Util
+{
+    public class DisplayMetrics : Java.Lang.Object
+    {
+        public float Density
+        {
+            get { return 1f; }
+        }
+    }
+}
