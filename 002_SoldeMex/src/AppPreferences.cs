@@ -54,6 +54,9 @@ namespace SoldeMex
         static string KEY_SETTINGS = "Settings";
         static string KEY_CAPTUREASSOCIATION = "CaptureAssociationData";
         static string KEY_DEVICEINFOSUBMITTED = "DeviceInfoSubmitted";
+        static string KEY_CAMERAID = "CameraId";
+        static string KEY_CAMERAOVERLAY = "CameraOverlay";
+        static string KEY_CAMERAFLASH = "CameraFlash";
         /// <summary>
         /// This is the file name on disk. Renaming it or any key above makes the app lose every
         /// stored value on upgrade.
@@ -413,6 +416,42 @@ namespace SoldeMex
         public void putDeviceInfoSubmitted(Boolean value)
         {
             m_oEditor.PutBoolean(KEY_DEVICEINFOSUBMITTED, value);
+            m_oEditor.Commit();
+        }
+
+
+        public int getCameraId()
+        {
+            return m_oSharedPreferences.GetInt(KEY_CAMERAID, 0);
+        }
+
+        public void putCameraId(int value)
+        {
+            m_oEditor.PutInt(KEY_CAMERAID, value);
+            m_oEditor.Commit();
+        }
+
+
+        public Boolean getCameraOverlay()
+        {
+            return m_oSharedPreferences.GetBoolean(KEY_CAMERAOVERLAY, false);
+        }
+
+        public void putCameraOverlay(Boolean value)
+        {
+            m_oEditor.PutBoolean(KEY_CAMERAOVERLAY, value);
+            m_oEditor.Commit();
+        }
+
+
+        public Boolean getCameraFlash()
+        {
+            return m_oSharedPreferences.GetBoolean(KEY_CAMERAFLASH, false);
+        }
+
+        public void putCameraFlash(Boolean value)
+        {
+            m_oEditor.PutBoolean(KEY_CAMERAFLASH, value);
             m_oEditor.Commit();
         }
     }

@@ -228,6 +228,11 @@ namespace SoldeMex
             }
         }
 
+        public static string getAppName(Activity oActivity)
+        {
+            return oActivity.Resources.GetString(Resource.String.app_name);
+        }
+
         public static void makeToast(Activity oActivity, string _text, ToastLength _duration)
         {
             // IsNullOrWhiteSpace already covers null and empty, so blank text shows no toast.
@@ -366,7 +371,7 @@ namespace SoldeMex
             {
                 byte[] buffer = new byte[16384];
                 Android.Content.Res.AssetManager assets = oActivity.Assets;
-                using (Stream input = assets.Open(sAssetName))
+                using (System.IO.Stream input = assets.Open(sAssetName))
                 {
                     using (var memoryStream = new MemoryStream())
                     {
@@ -680,6 +685,20 @@ namespace SoldeMex
         {
             Android.Views.View v = oActivity.FindViewById(iId);
             setVisible(oActivity, v, bVisible);
+        }
+
+        public static void setVisibleInvisible(Activity oActivity, Android.Views.View v, bool bVisible)
+        {
+            if (v == null)
+                return;
+            if (v.Handler == null)
+            {
+                // Hidden views use Invisible, so they keep their layout space.
+                v.Visibility = bVisible == true ? Android.Views.ViewStates.Visible : Android.Views.ViewStates.Invisible;
+                return;
+            }
+
+            oActivity.RunOnUiThread(() => v.Visibility = bVisible == true ? Android.Views.ViewStates.Visible : Android.Views.ViewStates.Invisible);
         }
 
         public static void setProgress(Activity oActivity, Android.Views.View v, int iProgress)

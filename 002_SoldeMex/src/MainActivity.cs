@@ -1751,7 +1751,7 @@ namespace SoldeMex
                     Common.logMsg("Login m_iNumUserEnrolledFingers: " + m_iNumUserEnrolledFingers);
                     Common.logMsg("Login m_iQuestionTotal: " + m_iQuestionTotal.ToString());
                     Common.logMsg("Login m_bUserQuestionsEnrolled: " + m_bUserQuestionsEnrolled.ToString());
-                    Common.logMsg("Login m_sQuestion: " + m_sQuestion.ToString());
+                    Common.logMsg("Login m_sQuestion: " + m_sQuestion?.ToString());
                     if (string.IsNullOrEmpty(m_sUsername))
                     {
                         Finish();
@@ -2062,7 +2062,7 @@ namespace SoldeMex
                 #region ACTIVITYPASSWORDCHANGE
                 case ACTIVITYPASSWORDCHANGE:
                     if (resultCode == 0) return;
-                    if (bool.Parse(data.GetStringExtra("PasswordChanged")))
+                    if (data.GetBooleanExtra("PasswordChanged", false))
                     {
                         Common.makeToast(this, "Password successfully changed.", ToastLength.Short);
                         iFinish = doScreenSetup();
