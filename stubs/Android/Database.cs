@@ -1,6 +1,6 @@
 // Stand-in for Android.Database (ICursor) and Android.Database.Sqlite (SQLiteOpenHelper,
 // SQLiteDatabase) of Mono.Android, running the app's SQL for real on SQLite through
-// Mono.Data.Sqlite; the values to write come in Android.Content.ContentValues (ANDROID-CORE's).
+// Mono.Data.Sqlite; the values to write come in Android.Content.ContentValues.
 // The database file is Context.GetDatabasePath(name); the schema version is kept in
 // PRAGMA user_version, as Android does. Calls are serialised per database, as Android's
 // SQLiteDatabase is safe to share between threads. A cursor holds its rows in memory, read when

@@ -1,6 +1,6 @@
 // Stand-in for Android.Hardware.Camera (Mono.Android), compile-level only: it is used by
 // PhotoCaptureActivity, which nothing starts (the app takes photos through the camera app, whose
-// stand-in is ANDROID-CORE's). The one back camera opens, keeps its parameters, and never
+// stand-in is in Android.App). The one back camera opens, keeps its parameters, and never
 // delivers a picture.
 using System.Collections.Generic;
 

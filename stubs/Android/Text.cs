@@ -1,5 +1,5 @@
 // Stand-in for Android.Text (Mono.Android): input types and input filters.
-// For ANDROID-CORE (EditText/TextView.SetFilters): a filter is applied to a whole text with
+// EditText/TextView.SetFilters: a filter is applied to a whole text with
 // InputFilters.Apply(filter, text) (or filter.Apply(text)), which returns the text the filter lets
 // through. EditText applies its filters, in order, to text that is typed or set; e.g.
 // InputFilterAllCaps upper-cases, InputFilterLengthFilter(9) keeps the first 9 characters.

@@ -1,7 +1,7 @@
 // Stand-in for the fingerprint matcher behind the FPS and MUGRemoteServer services: it reads a print (a BMP file,
 // 8-bit palettised, 24-bit or 32-bit, or the stand-in "WSQ" encoding RAWGREY1 written by the scanner stand-in) as
 // grey pixels and calls two prints a match when they have the same size and a mean absolute pixel difference of
-// at most 8 (the team contract's print rule). It is not a fingerprint matcher.
+// at most 8. It is not a fingerprint matcher.
 using System;
 using System.Text;
 

@@ -1,5 +1,5 @@
 // Synthetic fingerprint images for the tests: grey pixels made from a seed (different seeds give prints that the
-// stand-in matcher tells apart), encoded as the stand-in WSQ (RAWGREY1, see the team contract) or as an 8-bit BMP.
+// stand-in matcher tells apart), encoded as the stand-in WSQ (RAWGREY1, see stubs/IBScan/WsqUtilities.cs) or as an 8-bit BMP.
 using System;
 using System.IO;
 using System.Text;
