@@ -263,7 +263,9 @@ namespace SoldeMex
 
             m_bCaptured = true;
             Common.setEnabled(this, m_btnOK, true);
-            if (m_oAppPreferences.getFPCaptureAutoNext())
+            // Auto next hands the capture straight to a caller that awaits it; a scanner test from a
+            // menu (started without a result) stays open so the print can be seen.
+            if (m_oAppPreferences.getFPCaptureAutoNext() && CallingActivity != null)
             {
                 returnResult(true, false);
                 return;

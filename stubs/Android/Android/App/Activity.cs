@@ -27,6 +27,13 @@ namespace Android.App
 
         internal Activity Caller { get; set; }
         internal int RequestCode { get; set; }
+
+        /// <summary>The activity that started this one for a result; null after StartActivity.</summary>
+        public ComponentName CallingActivity
+        {
+            get { return Caller != null && RequestCode >= 0 ? new ComponentName(Caller.PackageName, Caller.GetType().FullName) : null; }
+        }
+
         /// <summary>True from the end of OnCreate until destroyed: its views have a window (View.Handler).</summary>
         internal bool Attached { get; set; }
 
