@@ -204,6 +204,8 @@ namespace Servers
             if (r != null && r.IsRISCHit)
                 s.HitIsRISC.Add(true);
             S.Submissions[s.TCN] = s;
+            Console.WriteLine("SUBMIT " + s.TCN + ": RFP " + s.RFP + ", settings " + Str(p, 8) + (sKey != null ? ", " + sKey + " " + Sent(sKey) : "")
+                + " -> " + (r?.Id ?? "no record") + ", " + s.Message + ", RISC " + s.RISCResult);
 
             var oResponse = new object[sFields.Length];
             for (int i = 0; i < sFields.Length; i++)
@@ -262,6 +264,8 @@ namespace Servers
             s.ReviewCaseNumber = Str(p, 3);
             s.ReviewRefNumber = Str(p, 4);
             s.ReviewDescription = Str(p, 5);
+            Console.WriteLine("REVIEW " + sTCN + ": " + s.ReviewDescription + ", case " + s.ReviewCaseNumber + ", ref " + s.ReviewRefNumber
+                + ", comment " + s.ReviewComment);
         }
     }
 }
