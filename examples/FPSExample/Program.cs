@@ -11,8 +11,8 @@ namespace FPSExample
         static int Main (string[] args)
         {
             string sURL = args.Length > 0 ? args[0] : "http://localhost:5080/fps/fps.asmx";
-            string sUserName = args.Length > 1 ? args[1] : "OPERATOR1";
-            string sPassword = args.Length > 2 ? args[2] : "Welcome1";
+            string sUserName = args.Length > 1 ? args[1] : "QUESTIONS";
+            string sPassword = args.Length > 2 ? args[2] : "questions1";
             int iFailures = 0;
 
             Console.WriteLine ("FPS service: " + sURL);
