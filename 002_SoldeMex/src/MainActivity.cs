@@ -1605,12 +1605,17 @@ namespace SoldeMex
                     m_oAppPreferences.putURL(sCheckURLURL);
 
                     /// erase local transactions
+                    if (m_oDataSrc == null)
+                    {
+                        m_oDataSrc = new TransactionDataSrc(this);
+                        m_oDataSrc.Open();
+                    }
                     m_oDataSrc.Truncate();
                     m_oTransactions.Clear();
                     m_bListChanged = true;
 
-                    m_oAdapter.updateData(m_oTransactions);
-                    m_oAdapter.NotifyDataSetChanged();
+                    m_oAdapter?.updateData(m_oTransactions);
+                    m_oAdapter?.NotifyDataSetChanged();
 
                     Common.makeAlert(this, Resources.GetString(Resource.String.app_name), "URL was changed." + System.Environment.NewLine + System.Environment.NewLine + "Close the app and login again for the URL change to take effect.");
 

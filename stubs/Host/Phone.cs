@@ -389,6 +389,9 @@ namespace SoldeMex.Host
                 b.AppendLine("stack: " + string.Join(" > ", ActivityManager.Stack.Select(x => x.GetType().Name)));
             foreach (View v in ChildrenOf(top.Content))
                 RenderView(b, v, 1);
+            // As on Android, the menu is prepared when it is shown.
+            if (top.OptionsMenu != null)
+                top.OnPrepareOptionsMenu(top.OptionsMenu);
             if (top.OptionsMenu != null && top.OptionsMenu.Items.Any(i => i.Visible))
             {
                 b.AppendLine("menu:");

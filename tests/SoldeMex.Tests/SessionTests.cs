@@ -6,7 +6,7 @@ using Xunit;
 namespace SoldeMex.Tests
 {
     /// <summary>Setting up, logging in and keeping the session (issue 6).</summary>
-    public class SessionTests : FlowTest
+    public class SessionTests : CaptureFlowTest
     {
         const string DemoURL = "http://rapid-server.example/MUGRemoteServer/MUGRemoteService.asmx";
 
@@ -72,15 +72,24 @@ namespace SoldeMex.Tests
         }
 
         [Fact]
-        public void Login_Dwpchangeurl_OpensTheUrlScreenAndTheNextLoginUsesTheNewUrl()
+        public void Login_Dwpchangeurl_OnARegisteredDevice_ErasesTheRowsAndTheNextLoginUsesTheNewUrl()
         {
-            ToLogin();
+            ToMain();
+            Finger("finger7.bmp");
+            CaptureRow("Alpha");
+            WaitFor("| Alpha |");
+            Phone.Start();
             string sScreen = Do("type etUserName DWPCHANGEURL", "type etPassword dwpchangeurl", "tap btnSignIn");
             Assert.Contains("txtURL: EditText \"" + DemoURL + "\"", sScreen);
-            Do("type txtURL http://localhost:1/MUGRemoteServer/MUGRemoteService.asmx", "tap btnOK");
-            sScreen = LoginRover();
-            Assert.Contains("RapidID server is not available; please check connectivity.", sScreen);
-            Assert.Contains("http://localhost:1/MUGRemoteServer", sScreen);
+            sScreen = Do("type txtURL http://localhost/MUGRemoteServer/MUGRemoteService.asmx", "tap btnOK");
+            Assert.DoesNotContain("CRASH", sScreen);
+            Assert.Contains("message: \"URL was changed.", sScreen);
+            Assert.Contains("btnCaptureOne: Button \"Capture\" disabled", sScreen);
+
+            Phone.Start();
+            sScreen = LoginWithQuestion("QUESTIONS", "questions1", "Rex", "Springfield", "Blue");
+            Assert.Contains("list: ListView 0 rows", sScreen);
+            Assert.Contains("txtURL: EditText \"http://localhost/MUGRemoteServer/MUGRemoteService.asmx\"", Do("menu menuMainCheckURL"));
         }
 
         [Fact]
@@ -185,7 +194,8 @@ namespace SoldeMex.Tests
         {
             ToLogin();
             LoginRover();
-            string sScreen = Do("tap btnPullRegistration", "menu menuMainSORScan");
+            Assert.Contains("menuMainSORScan \"Check SORWA URL\"", Do("tap btnPullRegistration"));
+            string sScreen = Do("menu menuMainSORScan");
             Assert.Contains("txtURL: EditText \"http://offender.example/SexPred_Maintenance/\"", sScreen);
             sScreen = Do("type txtURL http://offender.example/other/", "tap btnOK");
             Assert.Contains("toast: Sex Offender Reg WebApp link changed.", sScreen);
