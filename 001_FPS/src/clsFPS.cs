@@ -736,9 +736,7 @@ namespace FPS
             }
             catch (Exception oEx)
             {
-                // This message begins with "Error cc" rather than "Error", so code that matches
-                // the prefix of LastError must allow for both forms.
-                m_sLastError = "Error cc (" + MethodInfo.GetCurrentMethod ().DeclaringType.Name + "." + MethodBase.GetCurrentMethod ().Name + "): " + oEx.ToString();
+                m_sLastError = "Error (" + MethodInfo.GetCurrentMethod ().DeclaringType.Name + "." + MethodBase.GetCurrentMethod ().Name + "): " + oEx.ToString();
                 return 1;
             }
 

@@ -153,7 +153,7 @@ namespace FPS.Tests
             Assert.StartsWith ("Error (clsFPS.UserVerify): System.Net.WebException", oFPS.LastError ());
 
             Assert.Equal (1, oFPS.SearchQueueWSQ (Prints.Wsq (1), 2, null, 0, "M", "D", "FINGERS", ref sReferenceId));
-            Assert.StartsWith ("Error cc (clsFPS.SearchQueueWSQ): System.Net.WebException", oFPS.LastError ());
+            Assert.StartsWith ("Error (clsFPS.SearchQueueWSQ): System.Net.WebException", oFPS.LastError ());
         }
     }
 }
