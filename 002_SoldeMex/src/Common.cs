@@ -100,7 +100,10 @@ namespace SoldeMex
                 WebRequest request = WebRequest.Create(sURL);
                 HttpWebResponse response = (HttpWebResponse)request.GetResponse();
                 if (response == null || response.StatusCode != HttpStatusCode.OK)
+                {
+                    response?.Close();
                     return false;
+                }
                 response.Close();
             }
             catch (Exception)
@@ -214,12 +217,15 @@ namespace SoldeMex
                     ChannelOut.Mono,
                     // Audio encoding
                     Android.Media.Encoding.Pcm16bit,
-                    // Length of the audio clip.
-                    numSamples,
+                    // Length of the audio clip in bytes.
+                    generatedSound.Length,
                     // Mode. Stream or static.
                     AudioTrackMode.Static);
 
-                audioTrack.Write(generatedSound, 0, numSamples);
+                audioTrack.Write(generatedSound, 0, generatedSound.Length);
+                // The track is released once the clip has played to its last sample.
+                audioTrack.SetNotificationMarkerPosition(numSamples);
+                audioTrack.MarkerReached += (sender, e) => audioTrack.Release();
                 audioTrack.Play();
 
             }
@@ -296,17 +302,23 @@ namespace SoldeMex
         }
 
         /// <summary>
-        /// Returns 0 on success and 1 on failure with the message in sError. On failure the stream
-        /// is left open.
+        /// Returns 0 on success and 1 on failure with the message in sError. The stream is closed
+        /// either way.
         /// </summary>
         public static int writeFile(string fileName, byte[] data, ref string sError)
         {
             try
             {
                 Java.IO.FileOutputStream _output = new Java.IO.FileOutputStream(fileName);
-                _output.Write(data);
-                // After a successful write, close out the connection and dereference
-                _output.Close();
+                try
+                {
+                    _output.Write(data);
+                }
+                finally
+                {
+                    // Close out the connection even when Write throws, then dereference
+                    _output.Close();
+                }
                 _output.Dispose();
                 _output = null;
             }
@@ -753,20 +765,19 @@ namespace SoldeMex
                 v.Background.SetCallback(null);
             }
 
-            // Exact type checks: only a plain ImageView or plain ViewGroup is handled, not
-            // subclasses such as layouts.
-            if (v.GetType() == typeof(Android.Widget.ImageView))
+            // Type tests, so subclasses such as layouts are handled too.
+            if (v is Android.Widget.ImageView)
             {
                 ((Android.Widget.ImageView)v).SetImageBitmap(null);
             }
-            else if (v.GetType() == typeof(Android.Views.ViewGroup))
+            else if (v is Android.Views.ViewGroup)
             {
                 for (int i = 0; i < ((Android.Views.ViewGroup)v).ChildCount; i++)
                 {
                     unbindDrawables(((Android.Views.ViewGroup)v).GetChildAt(i));
                 }
                 // AdapterView does not support RemoveAllViews, so its children are only unbound.
-                if (v.GetType() != typeof(Android.Widget.AdapterView))
+                if (!(v is Android.Widget.AdapterView))
                 {
                     ((Android.Views.ViewGroup)v).RemoveAllViews();
                 }

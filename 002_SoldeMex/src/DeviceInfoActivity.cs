@@ -183,6 +183,10 @@ namespace SoldeMex
         {
             TextView txtView = (TextView)sender;
             string sBarcode = txtView.Text;
+            // An empty field, such as an identifier the device would not give, has nothing to
+            // encode.
+            if (string.IsNullOrEmpty(sBarcode))
+                return;
 
             BarcodeWriter barcodeWriter = new BarcodeWriter();
 

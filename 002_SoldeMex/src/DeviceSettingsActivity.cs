@@ -48,8 +48,6 @@ namespace SoldeMex
 		{
             base.OnCreate(savedInstanceState);
 
-            base.OnCreate(savedInstanceState);
-
             ActionBar.SetTitle(Resource.String.ApplicationName);
             ActionBar.SetDisplayHomeAsUpEnabled(true);
 

@@ -247,14 +247,14 @@ namespace SoldeMex
 						{
 							sMsg = sMsg + "\r\nResponse: " + this.m_oTransaction.getDTResponseComplete().ToString( "M/d HH:mm" );
 
-							// TimeSpan.Hours is 0..23, so a span of a day or more loses whole
-							// days; e.g. 1 day 2 h 5 min shows "2 hours 5 minute(s)". The % 60 is
-							// a no-op on Minutes and Seconds, which are already below 60.
+							// TotalHours keeps whole days, so 1 day 2 h 5 min shows "26 hours 5
+							// minute(s)". The % 60 is a no-op on Minutes and Seconds, which are
+							// already below 60.
 							var ts = this.m_oTransaction.getDTResponseComplete().Subtract( this.m_oTransaction.getDTSendStart() );
 
 							long lSecs = ts.Seconds % 60;
 							long lMins = ts.Minutes % 60;
-							long lHrs = ts.Hours;
+							long lHrs = (long)ts.TotalHours;
 							string sLine = "";
 
 							// Only the two largest units are shown: 1 h 3 min 40 s reads "1 hour 3
@@ -740,6 +740,11 @@ namespace SoldeMex
 							return iStatus;
 						}
 
+						// A task cancelled by a refresh leaves the fields to the task that
+						// replaced it.
+						if( IsCancelled )
+							return 1;
+
 						sDataPromptsJoined = (string)oArgs[ 2 ];
 						// StringSplitOptions.None keeps empty fields so prompts and values stay
 						// aligned by index; the loop trusts the returned count not to exceed
@@ -754,7 +759,9 @@ namespace SoldeMex
 						//*** Pull Name
 						if( !m_oActivity.m_bNoCJISData )
 						{
-							// When several fields are named "Name", the last one wins.
+							// When several fields are named "Name", the last one wins; with none,
+							// the name is empty and shows as "Unknown".
+							m_oActivity.m_sName = "";
 							for( int x = 0; x < m_oActivity.m_iNumDataItems; x++ )
 							{
 								sPrompt = m_oActivity.m_sDataPrompts[ x ];
@@ -792,6 +799,9 @@ namespace SoldeMex
 								m_oActivity.m_sLastError = "Retrieve hit image error: " + m_oActivity.m_sLastError;
 								return iStatus;
 							}
+
+							if( IsCancelled )
+								return 1;
 
 							m_oActivity.m_oImage = (byte[])oArgs[ 2 ];
 							// Set only after a successful fetch, so a failed image request is
@@ -836,7 +846,9 @@ namespace SoldeMex
 
 			protected override void OnCancelled()
 			{
-				this.m_oActivity.m_oDisplayHitTask = null;
+				// A refresh may already have started the next task; that reference stays.
+				if( this.m_oActivity.m_oDisplayHitTask == this )
+					this.m_oActivity.m_oDisplayHitTask = null;
 			}
 		}
 

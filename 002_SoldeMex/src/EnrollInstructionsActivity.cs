@@ -69,6 +69,8 @@ namespace SoldeMex
 
         private int m_iNumUserAttemptedFingers = 0;
 
+        private string m_sLogonFingerBeforeEnroll = "";
+
         private Java.IO.File m_oFilesDir;
 
         private string m_sFP1FileNameBMP = "";
@@ -247,9 +249,9 @@ namespace SoldeMex
 
         public void btnNext_Click(View view)
         {
-            // The count is rebuilt only after a successful verification. It stays 0 until at least
-            // one re-scan in this session succeeds, even if fingers arrived here marked as
-            // verified.
+            // The count is rebuilt only after a successful verification, and a re-enrolled finger
+            // leaves it. It stays 0 until at least one re-scan in this session succeeds, even if
+            // fingers arrived here marked as verified.
             if (m_iNumUserVerifiedFingers < 2)
             {
                 Common.makeAlert(this, Resources.GetString(Resource.String.title_activity_enrollinstructions), "You must enroll and verify at least " + 2.ToString() + " fingers for logging in.");
@@ -552,27 +554,33 @@ namespace SoldeMex
                         return iRetVal;
                     }
                     // The finger is saved as the logon finger as soon as it is enrolled, before it
-                    // has been verified.
+                    // has been verified; the one it replaces is kept for a failed re-scan.
+                    m_oActivity.m_sLogonFingerBeforeEnroll = m_oActivity.m_oAppPreferences.getLogonFinger();
                     m_oActivity.m_oAppPreferences.putLogonFinger(Common.getFingerLabelTwoCharacter(m_oActivity.m_iUserFinger));
                     // The numbers map to fingers as 1 = RT, 2 = RI, 6 = LT and 7 = LI.
                     // Re-enrolling a finger clears its verified flag until the next re-scan
-                    // succeeds. Any other number changes no flag.
+                    // succeeds, and takes it out of a verified count already built from the
+                    // flags. Any other number changes no flag.
                     switch (m_oActivity.m_iUserFinger)
                     {
                         case 1:
                             m_oActivity.m_bRTEnrolled = true;
+                            if (m_oActivity.m_bRTVerified && m_oActivity.m_iNumUserVerifiedFingers > 0) { m_oActivity.m_iNumUserVerifiedFingers = m_oActivity.m_iNumUserVerifiedFingers - 1; }
                             m_oActivity.m_bRTVerified = false;
                             break;
                         case 2:
                             m_oActivity.m_bRIEnrolled = true;
+                            if (m_oActivity.m_bRIVerified && m_oActivity.m_iNumUserVerifiedFingers > 0) { m_oActivity.m_iNumUserVerifiedFingers = m_oActivity.m_iNumUserVerifiedFingers - 1; }
                             m_oActivity.m_bRIVerified = false;
                             break;
                         case 6:
                             m_oActivity.m_bLTEnrolled = true;
+                            if (m_oActivity.m_bLTVerified && m_oActivity.m_iNumUserVerifiedFingers > 0) { m_oActivity.m_iNumUserVerifiedFingers = m_oActivity.m_iNumUserVerifiedFingers - 1; }
                             m_oActivity.m_bLTVerified = false;
                             break;
                         case 7:
                             m_oActivity.m_bLIEnrolled = true;
+                            if (m_oActivity.m_bLIVerified && m_oActivity.m_iNumUserVerifiedFingers > 0) { m_oActivity.m_iNumUserVerifiedFingers = m_oActivity.m_iNumUserVerifiedFingers - 1; }
                             m_oActivity.m_bLIVerified = false;
                             break;
                     }
@@ -707,8 +715,10 @@ namespace SoldeMex
                 if (iRetVal != 0)
                 {
                     // The delete's own error can overwrite m_sLastError. In that case the alert
-                    // shows the delete error instead of the verification failure.
+                    // shows the delete error instead of the verification failure. The logon
+                    // finger goes back to the one from before this enrollment.
                     doDeleteEnrolledFinger(m_oActivity.m_iUserFinger);
+                    m_oActivity.m_oAppPreferences.putLogonFinger(m_oActivity.m_sLogonFingerBeforeEnroll);
                     return 1;
                 }
                 return 0;

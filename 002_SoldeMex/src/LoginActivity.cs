@@ -198,8 +198,8 @@ namespace SoldeMex
 
             if (m_bClearError)
             {
-                m_txtUsername.SetError("", null);
-                m_txtPassword.SetError("", null);
+                m_txtUsername.SetError((string)null, null);
+                m_txtPassword.SetError((string)null, null);
                 m_bClearError = false;
             }
 

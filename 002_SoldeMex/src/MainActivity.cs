@@ -412,9 +412,10 @@ namespace SoldeMex
         {
             base.OnDestroy();
 
-            // The timer keeps running but is gated off, and the background tasks are cancelled so
-            // they stop touching this activity.
+            // The timer is gated off and released, and the background tasks are cancelled so they
+            // stop touching this activity.
             StopTimer();
+            if (m_oTimer != null) m_oTimer.Dispose();
 
             if (m_oMUTask != null) m_oMUTask.Cancel(true);
             if (m_oInitTask != null) m_oInitTask.Cancel(true);
@@ -497,12 +498,12 @@ namespace SoldeMex
                         sDateInfo = sDateInfo + "\r\nResponse: " + oTransaction.getDTResponseComplete().ToString("M/d HH:mm");
 
                         // Elapsed time runs from send start to response complete. For example,
-                        // 3725 seconds show as "1 hour 2 minute(s)". The Hours component excludes
-                        // whole days.
+                        // 3725 seconds show as "1 hour 2 minute(s)". The hours include whole
+                        // days.
                         oTS = oTransaction.getDTResponseComplete().Subtract(oTransaction.getDTSendStart());
                         lSeconds = oTS.Seconds % 60;
                         lMinutes = oTS.Minutes % 60;
-                        lHours = oTS.Hours;
+                        lHours = (long)oTS.TotalHours;
                         if (lHours > 0)
                         {
                             if (lHours == 1)
@@ -1209,11 +1210,12 @@ namespace SoldeMex
             m_oTransactions.Insert(0, oTransaction);
             m_bListChanged = true;
 
-            // The in-memory list is updated before the database, so a failed insert still leaves
-            // the item in the list.
+            // The in-memory list is updated before the database, so a failed insert takes the
+            // item out of the list again (the caller disposes it).
             iFinish = m_oDataSrc.Insert(oTransaction);
             if (iFinish != 0)
             {
+                m_oTransactions.Remove(oTransaction);
                 m_sLastError = "Error inserting transaction: " + m_oDataSrc.getLastError();
                 return iFinish;
             }
@@ -1281,7 +1283,7 @@ namespace SoldeMex
                 sRetention = sRetention.Replace("Transactions", "").Trim();
                 int.TryParse(sRetention, out iRetentionTransactions);
                 if (iRetentionTransactions < 0)
-                    iRetentionHours = 10;
+                    iRetentionTransactions = 10;
             }
 
             /// Hours based retention.
@@ -2317,6 +2319,8 @@ namespace SoldeMex
                     ///save associated front view
                     var oStream = new System.IO.MemoryStream();
                     oFrontViewBitmap.Compress(Android.Graphics.Bitmap.CompressFormat.Png, 100, oStream);
+                    oFrontViewBitmap.Dispose();
+                    oFrontViewBitmap = null;
                     byte[] bytes = oStream.ToArray();
                     iFinish = Common.writeFile(sImageFileFrontView, bytes, ref m_sLastError);
                     if (iFinish != 0)

@@ -89,7 +89,8 @@ namespace SoldeMex
                     oParameters.FlashMode = sFlashMode;
                     m_oCamera.SetParameters(oParameters);
 
-                    m_oAppPreferences.putCameraFlash(args.IsChecked);
+                    // getFlashMode may have cleared the box, so its final state is saved.
+                    m_oAppPreferences.putCameraFlash(m_chkFlash.Checked);
                 };
 
                 // Setting Checked here raises the handlers above. The flash handler returns early
@@ -165,9 +166,9 @@ namespace SoldeMex
                 Common.setVisible(this, m_btnTakePicture, true);
                 Common.setVisible(this, m_llRetryOK, false);
 
-                // The camera is opened again, because the preview stops once a picture has been
-                // taken.
-                if (doOpenCamera() != 0)
+                // The camera is released and opened again, because the preview stops once a
+                // picture has been taken.
+                if (doStopCamera() != 0 || doOpenCamera() != 0)
                 {
                     Common.makeAlert(this, "Error", m_sLastError);
                 }

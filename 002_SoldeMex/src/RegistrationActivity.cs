@@ -39,8 +39,6 @@ namespace SoldeMex
         {
             base.OnCreate(savedInstanceState);
 
-            base.OnCreate(savedInstanceState);
-
             this.ActionBar.SetTitle(Resource.String.app_name);
             this.ActionBar.SetDisplayHomeAsUpEnabled(true);
             

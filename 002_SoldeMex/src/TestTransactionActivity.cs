@@ -25,8 +25,6 @@ namespace SoldeMex
         {
             base.OnCreate(savedInstanceState);
 
-            base.OnCreate(savedInstanceState);
-
             ActionBar.SetTitle(Resource.String.app_name);
             ActionBar.SetDisplayHomeAsUpEnabled(true);
             SetContentView(Resource.Layout.activity_testtransaction);

@@ -49,9 +49,9 @@ namespace SoldeMex
 
         public override bool OnOptionsItemSelected(IMenuItem item)
         {
-            // TextSize reads back in pixels but is set in sp, so dividing by density converts it.
-            // For example, 36 px at density 2 gives 18.
-            float fTextSize = m_txtTextBlob.TextSize / Resources.DisplayMetrics.Density;
+            // TextSize reads back in pixels but is set in sp, so dividing by the scaled density
+            // (density times font scale) converts it. For example, 36 px at 2 gives 18.
+            float fTextSize = m_txtTextBlob.TextSize / Resources.DisplayMetrics.ScaledDensity;
 
             switch (item.ItemId)
             {

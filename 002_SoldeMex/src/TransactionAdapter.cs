@@ -111,6 +111,8 @@ namespace SoldeMex
 			int iWeightSum = m_iNumResultTypes;
 			int iWidth = 0;
 			int iDividerWidthInDP = 4;
+			// Layout parameters take pixels.
+			int iDividerWidth = (int)(iDividerWidthInDP * m_oContext.Resources.DisplayMetrics.Density + 0.5f);
 
 			if (m_bShowDateColumn)
 			{
@@ -123,7 +125,7 @@ namespace SoldeMex
 			iWidth = 0;
 
 			dividerView = new View(m_oContext);
-			oLayoutParams = new LinearLayout.LayoutParams(iDividerWidthInDP, LinearLayout.LayoutParams.FillParent);
+			oLayoutParams = new LinearLayout.LayoutParams(iDividerWidth, LinearLayout.LayoutParams.FillParent);
 			dividerView.LayoutParameters = oLayoutParams;
 			dividerView.SetBackgroundColor(Color.LightGray);
 			oLinearLayout.AddView(dividerView);
@@ -176,7 +178,7 @@ namespace SoldeMex
 			if (!m_bHideNameColumn)
 			{
 				dividerView = new View(m_oContext);
-				oLayoutParams = new LinearLayout.LayoutParams(iDividerWidthInDP, LinearLayout.LayoutParams.FillParent);
+				oLayoutParams = new LinearLayout.LayoutParams(iDividerWidth, LinearLayout.LayoutParams.FillParent);
 				dividerView.LayoutParameters = oLayoutParams;
 				dividerView.SetBackgroundColor(Color.LightGray);
 				oLinearLayout.AddView(dividerView);
@@ -200,7 +202,7 @@ namespace SoldeMex
 			if (m_bShowDateColumn)
 			{
 				dividerView = new View(m_oContext);
-				oLayoutParams = new LinearLayout.LayoutParams(iDividerWidthInDP, LinearLayout.LayoutParams.FillParent);
+				oLayoutParams = new LinearLayout.LayoutParams(iDividerWidth, LinearLayout.LayoutParams.FillParent);
 				dividerView.LayoutParameters = oLayoutParams;
 				dividerView.SetBackgroundColor(Color.LightGray);
 				oLinearLayout.AddView(dividerView);
@@ -222,7 +224,7 @@ namespace SoldeMex
 			}
 
 			dividerView = new View(m_oContext);
-			oLayoutParams = new LinearLayout.LayoutParams(iDividerWidthInDP, LinearLayout.LayoutParams.FillParent);
+			oLayoutParams = new LinearLayout.LayoutParams(iDividerWidth, LinearLayout.LayoutParams.FillParent);
 			dividerView.LayoutParameters = oLayoutParams;
 			dividerView.SetBackgroundColor(Color.LightGray);
 			oLinearLayout.AddView(dividerView);

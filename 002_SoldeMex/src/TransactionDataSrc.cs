@@ -145,8 +145,8 @@ namespace SoldeMex
 
         /// <summary>
         /// Copies every Transaction field into ContentValues for insert or update. Booleans are
-        /// stored as 1 or 0. Dates are stored with DateTime.ToString(), which uses the current
-        /// culture, and CursorToItem reads them back with DateTime.Parse.
+        /// stored as 1 or 0. Dates are stored with DateTime.ToString() in the invariant culture,
+        /// and CursorToItem reads them back with DateTime.Parse in the same culture.
         /// </summary>
         private int setToCVData(ContentValues cvData, Transaction oTransaction)
         {
@@ -185,7 +185,7 @@ namespace SoldeMex
                 {
                     cvData.Put("ResponseComplete", 0);
                 }
-                cvData.Put("DTCaptured", oTransaction.getDTCaptured().ToString());
+                cvData.Put("DTCaptured", oTransaction.getDTCaptured().ToString(System.Globalization.CultureInfo.InvariantCulture));
                 cvData.Put("Moniker", oTransaction.getMoniker());
                 cvData.Put("Description", oTransaction.getDescription());
                 cvData.Put("AssociationFrontViewFileName", oTransaction.getAssociationFrontViewFileName());
@@ -196,10 +196,10 @@ namespace SoldeMex
                 cvData.Put("Finger2", oTransaction.getFinger2());
                 cvData.Put("Finger2FileNameBMP", oTransaction.getFinger2FileNameBMP());
                 cvData.Put("Finger2FileNameWSQ", oTransaction.getFinger2FileNameWSQ());
-                cvData.Put("DTSendStart", oTransaction.getDTSendStart().ToString());
-                cvData.Put("DTSendComplete", oTransaction.getDTSendComplete().ToString());
-                cvData.Put("DTResponse", oTransaction.getDTResponse().ToString());
-                cvData.Put("DTResponseComplete", oTransaction.getDTResponseComplete().ToString());
+                cvData.Put("DTSendStart", oTransaction.getDTSendStart().ToString(System.Globalization.CultureInfo.InvariantCulture));
+                cvData.Put("DTSendComplete", oTransaction.getDTSendComplete().ToString(System.Globalization.CultureInfo.InvariantCulture));
+                cvData.Put("DTResponse", oTransaction.getDTResponse().ToString(System.Globalization.CultureInfo.InvariantCulture));
+                cvData.Put("DTResponseComplete", oTransaction.getDTResponseComplete().ToString(System.Globalization.CultureInfo.InvariantCulture));
                 cvData.Put("ReviewDescription", oTransaction.getReviewDescription());
                 cvData.Put("ReviewCaseNumber", oTransaction.getReviewCaseNumber());
                 cvData.Put("ReviewReferenceNumber", oTransaction.getReviewReferenceNumber());
@@ -464,9 +464,9 @@ namespace SoldeMex
                 {
                     oTransaction.setResponseComplete(true);
                 }
-                // DateTime.Parse throws if the stored text does not match the current culture's
-                // format, for example after the device locale changes. That fails the whole row.
-                oTransaction.setDTCaptured(DateTime.Parse(oCursor.GetString(oCursor.GetColumnIndex("DTCaptured"))));
+                // Dates are read in the invariant culture they were written in, so a change of
+                // the device locale does not fail the row.
+                oTransaction.setDTCaptured(DateTime.Parse(oCursor.GetString(oCursor.GetColumnIndex("DTCaptured")), System.Globalization.CultureInfo.InvariantCulture));
                 oTransaction.setMoniker(oCursor.GetString(oCursor.GetColumnIndex("Moniker")));
                 oTransaction.setDescription(oCursor.GetString(oCursor.GetColumnIndex("Description")));
                 oTransaction.setAssociationFrontViewFileName(oCursor.GetString(oCursor.GetColumnIndex("AssociationFrontViewFileName")));
@@ -478,10 +478,10 @@ namespace SoldeMex
                 oTransaction.setFinger2FileNameBMP(oCursor.GetString(oCursor.GetColumnIndex("Finger2FileNameBMP")));
                 oTransaction.setFinger2FileNameWSQ(oCursor.GetString(oCursor.GetColumnIndex("Finger2FileNameWSQ")));
 
-                oTransaction.setDTSendStart(DateTime.Parse(oCursor.GetString(oCursor.GetColumnIndex("DTSendStart"))));
-                oTransaction.setDTSendComplete(DateTime.Parse(oCursor.GetString(oCursor.GetColumnIndex("DTSendComplete"))));
-                oTransaction.setDTResponse(DateTime.Parse(oCursor.GetString(oCursor.GetColumnIndex("DTResponse"))));
-                oTransaction.setDTResponseComplete(DateTime.Parse(oCursor.GetString(oCursor.GetColumnIndex("DTResponseComplete"))));
+                oTransaction.setDTSendStart(DateTime.Parse(oCursor.GetString(oCursor.GetColumnIndex("DTSendStart")), System.Globalization.CultureInfo.InvariantCulture));
+                oTransaction.setDTSendComplete(DateTime.Parse(oCursor.GetString(oCursor.GetColumnIndex("DTSendComplete")), System.Globalization.CultureInfo.InvariantCulture));
+                oTransaction.setDTResponse(DateTime.Parse(oCursor.GetString(oCursor.GetColumnIndex("DTResponse")), System.Globalization.CultureInfo.InvariantCulture));
+                oTransaction.setDTResponseComplete(DateTime.Parse(oCursor.GetString(oCursor.GetColumnIndex("DTResponseComplete")), System.Globalization.CultureInfo.InvariantCulture));
                 oTransaction.setReviewDescription(oCursor.GetString(oCursor.GetColumnIndex("ReviewDescription")));
                 oTransaction.setReviewCaseNumber(oCursor.GetString(oCursor.GetColumnIndex("ReviewCaseNumber")));
                 oTransaction.setReviewReferenceNumber(oCursor.GetString(oCursor.GetColumnIndex("ReviewReferenceNumber")));

@@ -61,11 +61,16 @@ namespace Android.Media
         Static = 0
     }
 
-    /// <summary>Keeps the samples written; Play records a "sound: tone" event.</summary>
+    /// <summary>Keeps the samples written; Play records a "sound: tone" event, and the clip is at once
+    /// played to its end: a marker within it is then reached (on the UI thread).</summary>
     public class AudioTrack : Java.Lang.Object
     {
         readonly int sampleRate;
         readonly MemoryStream samples = new MemoryStream();
+        int markerInFrames;
+        bool released;
+
+        public event EventHandler MarkerReached;
 
         public AudioTrack(Stream streamType, int sampleRateInHz, ChannelOut channelConfig, Encoding audioFormat, int bufferSizeInBytes, AudioTrackMode mode)
         {
@@ -78,9 +83,25 @@ namespace Android.Media
             return sizeInBytes;
         }
 
+        public int SetNotificationMarkerPosition(int markerInFrames)
+        {
+            this.markerInFrames = markerInFrames;
+            return 0;
+        }
+
         public void Play()
         {
+            if (released)
+                throw new InvalidOperationException("play() called on uninitialized AudioTrack.");
             Android.Runtime.StandIn.Record("sound: tone (" + samples.Length + " bytes at " + sampleRate + " Hz)");
+            // Frames of the one format the app writes: 16-bit mono.
+            if (markerInFrames > 0 && markerInFrames <= samples.Length / 2 && MarkerReached != null)
+                Android.Runtime.UiThread.Post(() => MarkerReached(this, EventArgs.Empty));
+        }
+
+        public void Release()
+        {
+            released = true;
         }
     }
 

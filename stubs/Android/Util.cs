@@ -8,5 +8,11 @@ namespace Android.Util
         {
             get { return 1f; }
         }
+
+        /// <summary>Density times the font scale, which is 1 here.</summary>
+        public float ScaledDensity
+        {
+            get { return 1f; }
+        }
     }
 }

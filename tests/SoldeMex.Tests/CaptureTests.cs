@@ -103,10 +103,21 @@ namespace SoldeMex.Tests
             Finger("finger7.bmp");
             sScreen = Do("dialog positive", "tap imgli", "tap btnCapture", "tap btnCapture", "dialog positive");
             Assert.Contains("imgli: ImageView image=@drawable/btnGreenChk", sScreen);
-            Assert.Contains("activity: EnrollQuestionsInstructionsActivity", Do("tap enrollinstructions_btnnext"));
+            // Re-enrolling a verified finger and leaving its re-scan leaves one verified finger.
+            Assert.Contains("message: \"You must enroll and verify at least 2 fingers for logging in.\"",
+                Do("tap imgli", "tap btnCapture", "back", "tap enrollinstructions_btnnext"));
+            Do("dialog positive", "tap imgli", "tap btnCapture", "tap btnCapture", "dialog positive");
+            // A third finger that fails its re-scan is deleted; the verified one stays the logon finger.
+            Finger("finger2.bmp");
+            Do("tap imgrt", "tap btnCapture");
+            Finger("finger7.bmp");
+            Assert.Contains("message: \"Verification not successful.\"", Do("tap btnCapture"));
+            Assert.Contains("activity: EnrollQuestionsInstructionsActivity", Do("dialog positive", "tap enrollinstructions_btnnext"));
             sScreen = Do("select spinQuestion1 1", "select spinQuestion2 1", "select spinQuestion3 1",
                 "type txtQuestionAnswer1 Max", "type txtQuestionAnswer2 Paris", "type txtQuestionAnswer3 Green", "tap btnNext");
             Assert.Contains("activity: RegistrationActivity", sScreen);
+            ToLogin();
+            Assert.Contains("spinFinger: Spinner [Right Index | Left Index] selected=1", Login("NEWUSER", "newuser1"));
         }
 
         [Fact]

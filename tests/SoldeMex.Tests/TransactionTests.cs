@@ -1,7 +1,9 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Net;
 using System.Text;
+using System.Threading;
 using Xunit;
 
 namespace SoldeMex.Tests
@@ -110,6 +112,8 @@ namespace SoldeMex.Tests
             Assert.Contains("prevbttn: ImageView image=@drawable/previous disabled", sScreen);
             sScreen = Do("tap nextbttn");
             Assert.Contains("HitCountView: TextView \"Hit 2 of 2\"", sScreen);
+            // The RISC hit carries no name.
+            Assert.Contains("NameTextView: TextView \"Unknown\"", sScreen);
             Assert.Contains("-: TextView \"POSSIBLE MATCH - VERIFY IDENTITY\"", sScreen);
             Assert.Contains("HitCountView: TextView \"Hit 1 of 2\"", Do("tap prevbttn"));
 
@@ -202,6 +206,33 @@ namespace SoldeMex.Tests
             Assert.Contains("txtFinger1: TextView \"Left Index\"", sScreen);
             Assert.Contains("imgFP2: ImageView image=96x128", sScreen);
             Assert.Contains("activity: DisplayImageActivity title=\"SoldeMex\" subtitle=\"Left Middle\"", Do("tap imgFP2"));
+        }
+
+        [Fact]
+        public void Rows_SavedUnderOneLocale_AreListedAfterARestartUnderAnother()
+        {
+            CultureInfo oCulture = Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                Locale("en-US");
+                ToMain();
+                TestTransaction("radioRIDHIT");
+                Until("Hit (VALVARO)");
+                Locale("de-DE");
+                Phone.Start();
+                Assert.Contains("list: ListView 1 rows", LoginWithQuestion("QUESTIONS", "questions1", "Rex", "Springfield", "Blue"));
+            }
+            finally
+            {
+                CultureInfo.DefaultThreadCurrentCulture = null;
+                Thread.CurrentThread.CurrentCulture = oCulture;
+            }
+        }
+
+        /// <summary>The device's locale, for the UI thread and the background work.</summary>
+        static void Locale(string name)
+        {
+            CultureInfo.DefaultThreadCurrentCulture = Thread.CurrentThread.CurrentCulture = new CultureInfo(name);
         }
 
         [Fact]

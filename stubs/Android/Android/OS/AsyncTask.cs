@@ -62,6 +62,11 @@ namespace Android.OS
             return true;
         }
 
+        public bool IsCancelled
+        {
+            get { return m_bCancelled; }
+        }
+
         /// <summary>The UI-thread end of the task; dropped if the app was started again meanwhile.</summary>
         Action Finish(TResult result, int generation)
         {
