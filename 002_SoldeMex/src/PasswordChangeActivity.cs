@@ -155,10 +155,10 @@ namespace SoldeMex
             // them.
             if (this.m_bClearError == true)
 			{
-				this.m_txtUsername.SetError("", null);
-				this.m_txtOldPassword.SetError("", null);
-				this.m_txtNewPassword.SetError("", null);
-				this.m_txtNewPasswordConfirm.SetError("", null);
+				this.m_txtUsername.SetError((string)null, null);
+				this.m_txtOldPassword.SetError((string)null, null);
+				this.m_txtNewPassword.SetError((string)null, null);
+				this.m_txtNewPasswordConfirm.SetError((string)null, null);
 				this.m_bClearError = false;
 			}
 
