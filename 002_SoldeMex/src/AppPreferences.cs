@@ -371,7 +371,7 @@ namespace SoldeMex
         public string getRFP()
         {
             // The default "003" is a string, so its leading zeros are kept.
-            return m_oSharedPreferences.GetString(KEY_RFP, "003");
+            return m_oSharedPreferences.GetString(KEY_RFP, Constants.sDEFAULTRFP);
         }
 
         public void putRFP(string value)
@@ -385,7 +385,7 @@ namespace SoldeMex
         {
             // The default is a seven-character string. Its meaning is left to callers, and any
             // stored replacement should keep the same form.
-            return m_oSharedPreferences.GetString(KEY_SETTINGS, "1100111");
+            return m_oSharedPreferences.GetString(KEY_SETTINGS, Constants.sDEFAULTSETTINGS);
         }
 
         public void putSettings(string value)

@@ -148,24 +148,24 @@ namespace SoldeMex
                 }
                 else
                 {
-                    m_spinRFP.SetSelection(((ArrayAdapter)m_spinRFP.Adapter).GetPosition(Common.getRFPDescription(m_sRFPCodeList, m_sRFPDescriptionList, "003")));
+                    m_spinRFP.SetSelection(((ArrayAdapter)m_spinRFP.Adapter).GetPosition(Common.getRFPDescription(m_sRFPCodeList, m_sRFPDescriptionList, Constants.sDEFAULTRFP)));
                 }
 
                 // Enabled must be set before Checked below. Checked reads Enabled, so a check that
                 // is not available is always cleared, even when the stored settings have it on.
-                Common.setEnabled(this, m_chkCriminalHistoryFull, Common.ParseSettings(m_sAvailableSettings, 2));
-                Common.setEnabled(this, m_chkCriminalHistorySummary, Common.ParseSettings(m_sAvailableSettings, 3));
-                Common.setEnabled(this, m_chkSIDOnly, Common.ParseSettings(m_sAvailableSettings, 4));
-                Common.setEnabled(this, m_chkWantsWarrants, Common.ParseSettings(m_sAvailableSettings, 5));
-                Common.setEnabled(this, m_chkIIIStatusCheck, Common.ParseSettings(m_sAvailableSettings, 6));
-                Common.setEnabled(this, m_chkIIICriminalHistoryFull, Common.ParseSettings(m_sAvailableSettings, 7));
+                Common.setEnabled(this, m_chkCriminalHistoryFull, Common.ParseSettings(m_sAvailableSettings, Constants.iSettingsIndex_CriminalHistoryFull));
+                Common.setEnabled(this, m_chkCriminalHistorySummary, Common.ParseSettings(m_sAvailableSettings, Constants.iSettingsIndex_CriminalHistorySummary));
+                Common.setEnabled(this, m_chkSIDOnly, Common.ParseSettings(m_sAvailableSettings, Constants.iSettingsIndex_SIDOnly));
+                Common.setEnabled(this, m_chkWantsWarrants, Common.ParseSettings(m_sAvailableSettings, Constants.iSettingsIndex_WantsWarrants));
+                Common.setEnabled(this, m_chkIIIStatusCheck, Common.ParseSettings(m_sAvailableSettings, Constants.iSettingsIndex_IIIStatusCheck));
+                Common.setEnabled(this, m_chkIIICriminalHistoryFull, Common.ParseSettings(m_sAvailableSettings, Constants.iSettingsIndex_IIICriminalHistoryFull));
 
-                m_chkCriminalHistoryFull.Checked = (m_chkCriminalHistoryFull.Enabled && Common.ParseSettings(m_oAppPreferences.getSettings(), 2));
-                m_chkCriminalHistorySummary.Checked = (m_chkCriminalHistorySummary.Enabled && Common.ParseSettings(m_oAppPreferences.getSettings(), 3));
-                m_chkSIDOnly.Checked = (m_chkSIDOnly.Enabled && Common.ParseSettings(m_oAppPreferences.getSettings(), 4));
-                m_chkWantsWarrants.Checked = (m_chkWantsWarrants.Enabled && Common.ParseSettings(m_oAppPreferences.getSettings(), 5));
-                m_chkIIIStatusCheck.Checked = (m_chkIIIStatusCheck.Enabled && Common.ParseSettings(m_oAppPreferences.getSettings(), 6));
-                m_chkIIICriminalHistoryFull.Checked = (m_chkIIICriminalHistoryFull.Enabled && Common.ParseSettings(m_oAppPreferences.getSettings(), 7));
+                m_chkCriminalHistoryFull.Checked = (m_chkCriminalHistoryFull.Enabled && Common.ParseSettings(m_oAppPreferences.getSettings(), Constants.iSettingsIndex_CriminalHistoryFull));
+                m_chkCriminalHistorySummary.Checked = (m_chkCriminalHistorySummary.Enabled && Common.ParseSettings(m_oAppPreferences.getSettings(), Constants.iSettingsIndex_CriminalHistorySummary));
+                m_chkSIDOnly.Checked = (m_chkSIDOnly.Enabled && Common.ParseSettings(m_oAppPreferences.getSettings(), Constants.iSettingsIndex_SIDOnly));
+                m_chkWantsWarrants.Checked = (m_chkWantsWarrants.Enabled && Common.ParseSettings(m_oAppPreferences.getSettings(), Constants.iSettingsIndex_WantsWarrants));
+                m_chkIIIStatusCheck.Checked = (m_chkIIIStatusCheck.Enabled && Common.ParseSettings(m_oAppPreferences.getSettings(), Constants.iSettingsIndex_IIIStatusCheck));
+                m_chkIIICriminalHistoryFull.Checked = (m_chkIIICriminalHistoryFull.Enabled && Common.ParseSettings(m_oAppPreferences.getSettings(), Constants.iSettingsIndex_IIICriminalHistoryFull));
             }
             catch (Exception ex)
             {

@@ -731,7 +731,7 @@ namespace SoldeMex
 						Common.logMsg( "doRetrieve: TCN = " + m_oActivity.m_oTransaction.getTCN() );
 						Common.logMsg( "doRetrieve: HitId = " + m_oActivity.m_iHitId );
 
-						iStatus = m_oActivity.m_oMUGRemoteServer.HandleRequest(  1, "MUGRemoteServerHandlerSoldeMex.clsMUGRemoteServerHandlerSoldeMex", "RetrieveHitResults", ref oArgs, ref m_oActivity.m_sLastError );
+						iStatus = m_oActivity.m_oMUGRemoteServer.HandleRequest(  Constants.m_iMUGRemoteServerClientVersion, "MUGRemoteServerHandlerSoldeMex.clsMUGRemoteServerHandlerSoldeMex", "RetrieveHitResults", ref oArgs, ref m_oActivity.m_sLastError );
 						if( iStatus != 0 )
 						{
 							Common.logMsg( "doRetrieve: err" );
@@ -791,7 +791,7 @@ namespace SoldeMex
 							Common.logMsg( "doRetrieveImage: TCN = " + m_oActivity.m_oTransaction.getTCN() );
 							Common.logMsg( "doRetrieveImage: HitId = " + m_oActivity.m_iHitId );
 
-							iStatus = m_oActivity.m_oMUGRemoteServer.HandleRequest(  1, "MUGRemoteServerHandlerSoldeMex.clsMUGRemoteServerHandlerSoldeMex", "RetrieveHitFrontImage", ref oArgs, ref m_oActivity.m_sLastError );
+							iStatus = m_oActivity.m_oMUGRemoteServer.HandleRequest(  Constants.m_iMUGRemoteServerClientVersion, "MUGRemoteServerHandlerSoldeMex.clsMUGRemoteServerHandlerSoldeMex", "RetrieveHitFrontImage", ref oArgs, ref m_oActivity.m_sLastError );
 							if( iStatus != 0 )
 							{
 								Common.logMsg( "doRetrieveImage: err" );

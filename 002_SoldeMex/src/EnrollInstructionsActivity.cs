@@ -201,7 +201,7 @@ namespace SoldeMex
                         // m_iNumUserAttemptedFingers counts fingers enrolled on the server during
                         // this session, whether or not the re-scan succeeded. Fingers that were
                         // already enrolled when the screen opened are not counted.
-                        if (m_iNumUserAttemptedFingers < 2)
+                        if (m_iNumUserAttemptedFingers < Constants.m_iNumRequiredUserEnrolledFingers)
                         {
                             Common.makeAlert(this, Resources.GetString(Resource.String.title_activity_enrollinstructions), "You must attempt to enroll at least two fingers before you can skip fingerprint enrollment.");
                         }
@@ -252,9 +252,9 @@ namespace SoldeMex
             // The count is rebuilt only after a successful verification, and a re-enrolled finger
             // leaves it. It stays 0 until at least one re-scan in this session succeeds, even if
             // fingers arrived here marked as verified.
-            if (m_iNumUserVerifiedFingers < 2)
+            if (m_iNumUserVerifiedFingers < Constants.m_iNumRequiredUserEnrolledFingers)
             {
-                Common.makeAlert(this, Resources.GetString(Resource.String.title_activity_enrollinstructions), "You must enroll and verify at least " + 2.ToString() + " fingers for logging in.");
+                Common.makeAlert(this, Resources.GetString(Resource.String.title_activity_enrollinstructions), "You must enroll and verify at least " + Constants.m_iNumRequiredUserEnrolledFingers.ToString() + " fingers for logging in.");
                 return;
             }
 
@@ -328,11 +328,11 @@ namespace SoldeMex
             {
                 if (m_iNumUserEnrolledFingers == 0)
                 {
-                    Common.setText(this, m_txtInstructions, "To get started, you must enroll and verify at least " + 2.ToString() + " fingerprints for logging in.");
+                    Common.setText(this, m_txtInstructions, "To get started, you must enroll and verify at least " + Constants.m_iNumRequiredUserEnrolledFingers.ToString() + " fingerprints for logging in.");
                 }
                 else if (m_iNumUserEnrolledFingers > 0)
                 {
-                    Common.setText(this, m_txtInstructions, "You must enroll and verify at least " + 2.ToString() + " fingerprints for logging in.");
+                    Common.setText(this, m_txtInstructions, "You must enroll and verify at least " + Constants.m_iNumRequiredUserEnrolledFingers.ToString() + " fingerprints for logging in.");
                 }
 
                 // The icons show the verified flags, not the enrolled ones. A finger that is
@@ -376,7 +376,7 @@ namespace SoldeMex
                 // Visibility of the Next button follows the enrolled count from the last server
                 // check, not the verified count. btnNext_Click still enforces the verified minimum
                 // on its own.
-                if (m_iNumUserEnrolledFingers < 2)
+                if (m_iNumUserEnrolledFingers < Constants.m_iNumRequiredUserEnrolledFingers)
                 {
                     Common.setVisible(this, m_btnNext, false);
                 }

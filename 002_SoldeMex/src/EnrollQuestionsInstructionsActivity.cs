@@ -181,7 +181,7 @@ namespace SoldeMex
                         // enrolment by the SkipQuestionEnrollment and Enrolled extras.
                         data.PutExtra("SkipQuestionEnrollment", true);
                         data.PutExtra("Enrolled", false);
-                        this.SetResult((Result)(-1), data);
+                        this.SetResult(Result.Ok, data);
                         Finish();
 
                         return true;
@@ -246,7 +246,7 @@ namespace SoldeMex
                 }
                 else
                 {
-                    Common.setText(this, m_txtInstructions, "Select " + ((int)3).ToString() + " security questions below. These will help verify your identity if your fingerprints are unavailable.");
+                    Common.setText(this, m_txtInstructions, "Select " + Constants.m_iNumRequiredUserEnrolledQuestions.ToString() + " security questions below. These will help verify your identity if your fingerprints are unavailable.");
                 }
             }
             catch (Exception e)
@@ -455,7 +455,7 @@ namespace SoldeMex
                     // default.
                     data.PutExtra("Enrolled", true);
 
-                    m_oActivity.SetResult((Result)(-1), data);
+                    m_oActivity.SetResult(Result.Ok, data);
                     m_oActivity.Finish();
                 }
                 else

@@ -388,7 +388,7 @@ namespace SoldeMex
                     oArgs[5] = m_oActivity.m_bPasswordExpireWarning;
                     oArgs[6] = m_oActivity.m_sPasswordExpiredMsg;
                     sStep = "call LoginEx";
-                    iRet = oMR.HandleRequest(1, "MUGRemoteServerHandlerSoldeMex.clsMUGRemoteServerHandlerSoldeMex",
+                    iRet = oMR.HandleRequest(Constants.m_iMUGRemoteServerClientVersion, "MUGRemoteServerHandlerSoldeMex.clsMUGRemoteServerHandlerSoldeMex",
                         "LoginEx", ref oArgs, ref m_oActivity.m_sLastError);
                     if (iRet == 0)
                     {

@@ -1359,9 +1359,7 @@ namespace SoldeMex
             switch (requestCode)
             {
                 case ACTIVITYTESTTRANSACTION:
-                    // A result code of 0 is Result.Canceled, which every case treats as abandoning
-                    // that step.
-                    if (resultCode == 0)
+                    if (resultCode == Result.Canceled)
                         return;
 
                     int iFinish = 0;
@@ -1514,13 +1512,13 @@ namespace SoldeMex
                     break;
 
                 case ACTIVITYDEVICESETTINGS:
-                    if (resultCode == 0)
+                    if (resultCode == Result.Canceled)
                         break;
                     break;
                 #region ACTIVITYUPDATE
                 case ACTIVITYMUUPDATE:
                     bool bUpdated = false;
-                    if (resultCode == 0)
+                    if (resultCode == Result.Canceled)
                     {
                         bUpdated = false;
                     }
@@ -1547,7 +1545,7 @@ namespace SoldeMex
                     break;
                 #endregion ACTIVITYUPDATE
                 case ACTIVITYCHECKURL:
-                    if (resultCode == 0)
+                    if (resultCode == Result.Canceled)
                         return;
                     string sCheckURLURL = data.GetStringExtra("URL");
 
@@ -1625,7 +1623,7 @@ namespace SoldeMex
                     break;
 
                 case ACTIVITYCHECKSORWAURL:
-                    if (resultCode == 0)
+                    if (resultCode == Result.Canceled)
                         return;
                     string sCheckSORWAURL = data.GetStringExtra("URL");
 
@@ -1643,7 +1641,7 @@ namespace SoldeMex
                 #region ACTIVITYCAPTUREFPSN
                 case ACTIVITYCAPTUREFPSN:
                     Common.doGC();
-                    if (resultCode == 0)
+                    if (resultCode == Result.Canceled)
                     {
                         return;
                     }
@@ -1663,7 +1661,7 @@ namespace SoldeMex
                     break;
                 #endregion
                 case ACTIVITYRETENTION:
-                    if (resultCode == 0)
+                    if (resultCode == Result.Canceled)
                         return;
                     string sRetention = data.GetStringExtra("Retention");
                     // An empty choice falls back to keeping 10 transactions. Retention is applied
@@ -1681,7 +1679,7 @@ namespace SoldeMex
                     break;
                 #region ACTIVITYREVIEW
                 case ACTIVITYREVIEW:
-                    if (resultCode == 0)
+                    if (resultCode == Result.Canceled)
                         return;
                     try
                     {
@@ -1715,7 +1713,7 @@ namespace SoldeMex
                 #endregion ACTIVITYREVIEW
                 #region ACTIVITYLOGIN
                 case ACTIVITYLOGIN:
-                    if (resultCode == 0)
+                    if (resultCode == Result.Canceled)
                     {
                         Finish();
                         return;
@@ -1823,7 +1821,7 @@ namespace SoldeMex
                         // With fewer than 2 enrolled fingers and no questions, enrollment is
                         // required. Skipping the fingerprint enrollment is offered only when the
                         // server has questions to enroll.
-                        if (m_iNumUserEnrolledFingers < 2 && !m_bUserQuestionsEnrolled)
+                        if (m_iNumUserEnrolledFingers < Constants.m_iNumRequiredUserEnrolledFingers && !m_bUserQuestionsEnrolled)
                         {
                             Common.logMsg("Login: go to enrollinstr");
                             Intent oIntent = new Intent(this, typeof(EnrollInstructionsActivity));
@@ -1882,7 +1880,7 @@ namespace SoldeMex
                 #endregion ACTIVITYLOGIN
                 #region ACTIVITYCAPTUREFPUSER
                 case ACTIVITYCAPTUREFPUSER:
-                    if (resultCode == 0)
+                    if (resultCode == Result.Canceled)
                     {
                         Intent oIntent2 = new Intent();
                         SetResult(Result.Canceled, oIntent2);
@@ -1934,7 +1932,7 @@ namespace SoldeMex
                 #endregion ACTIVITYCAPTUREFPUSER
                 #region ACTIVITYCAPTUREQUESTIONUSER
                 case ACTIVITYCAPTUREQUESTIONUSER:
-                    if (resultCode == 0)
+                    if (resultCode == Result.Canceled)
                     {
                         Intent oIntent2 = new Intent();
                         SetResult(Result.Canceled, oIntent2);
@@ -1962,7 +1960,7 @@ namespace SoldeMex
                 #endregion ACTIVITYCAPTUREQUESTIONUSER
                 #region ACTIVITYENROLLFPINSTRUCTIONS
                 case ACTIVITYENROLLFPINSTRUCTIONS:
-                    if (resultCode == 0)
+                    if (resultCode == Result.Canceled)
                     {
                         Intent oIntent2 = new Intent();
                         SetResult(Result.Canceled, oIntent2);
@@ -2005,7 +2003,7 @@ namespace SoldeMex
                 #endregion ACTIVITYENROLLFPINSTRUCTIONS
                 #region ACTIVITYENROLLQUESTIONINSTRUCTIONS
                 case ACTIVITYENROLLQUESTIONINSTRUCTIONS:
-                    if (resultCode == 0)
+                    if (resultCode == Result.Canceled)
                     {
                         Intent oIntent2 = new Intent();
                         SetResult(Result.Canceled, oIntent2);
@@ -2031,7 +2029,7 @@ namespace SoldeMex
                 #endregion ACTIVITYENROLLQUESTIONINSTRUCTIONS
                 #region ACTIVITYREGISTRATION
                 case ACTIVITYREGISTRATION:
-                    if (resultCode == 0)
+                    if (resultCode == Result.Canceled)
                         return;
                     Common.logMsg("RegistrationResult");
                     if (data.GetBooleanExtra("Registered", false))
@@ -2068,7 +2066,7 @@ namespace SoldeMex
                 #endregion ACTIVITYREGISTRATION
                 #region ACTIVITYPASSWORDCHANGE
                 case ACTIVITYPASSWORDCHANGE:
-                    if (resultCode == 0) return;
+                    if (resultCode == Result.Canceled) return;
                     if (data.GetBooleanExtra("PasswordChanged", false))
                     {
                         Common.makeToast(this, "Password successfully changed.", ToastLength.Short);
@@ -2086,7 +2084,7 @@ namespace SoldeMex
                 #endregion ACTIVITYPASSWORDCHANGE
                 #region ACTIVITYMATCHDATA
                 case ACTIVITYMATCHDATA:
-                    if (resultCode == 0) return;
+                    if (resultCode == Result.Canceled) return;
                     m_sMatchKey = data.GetStringExtra("MatchKey");
                     m_sMatchValue = data.GetStringExtra("MatchValue");
                     iFinish = doCaptureAssociation();
@@ -2099,7 +2097,7 @@ namespace SoldeMex
                 #endregion ACTIVITYMATCHDATA
                 #region ACTIVITYASSOCIATION
                 case ACTIVITYASSOCIATION:
-                    if (resultCode == 0) return;
+                    if (resultCode == Result.Canceled) return;
                     string sAssociationMoniker = data.GetStringExtra("Moniker");
                     string sAssociationDescription = data.GetStringExtra("Description");
                     bool bCapturePhoto = data.GetBooleanExtra("CapturePhoto", false);
@@ -2296,7 +2294,7 @@ namespace SoldeMex
                 #endregion ACTIVITYASSOCIATION
                 #region ACTIVITYASSOCIATIONPHOTO
                 case ACTIVITYASSOCIATIONPHOTO:
-                    if (resultCode == 0)
+                    if (resultCode == Result.Canceled)
                     {
                         m_oTransactionNew.Dispose();
                         m_oTransactionNew = null;
@@ -2363,7 +2361,7 @@ namespace SoldeMex
                 #region ACTIVITYCAPTUREFP1
                 case ACTIVITYCAPTUREFP1:
                     Common.doGC();
-                    if (resultCode == 0)
+                    if (resultCode == Result.Canceled)
                     {
                         m_oTransactionNew.Dispose();
                         m_oTransactionNew = null;
@@ -2433,7 +2431,7 @@ namespace SoldeMex
                 #region ACTIVITYCAPTUREFP2
                 case ACTIVITYCAPTUREFP2:
                     Common.doGC();
-                    if (resultCode == 0)
+                    if (resultCode == Result.Canceled)
                     {
                         m_oTransactionNew.Dispose();
                         m_oTransactionNew = null;
@@ -2514,7 +2512,7 @@ namespace SoldeMex
                 #region ACTIVITYCAPTUREFPS
                 case ACTIVITYCAPTUREFPS:
                     Common.doGC();
-                    if (resultCode == 0)
+                    if (resultCode == Result.Canceled)
                     {
                         m_oTransactionNew.Dispose();
                         m_oTransactionNew = null;
@@ -2893,7 +2891,7 @@ namespace SoldeMex
                     m_oActivity.m_bMUUpdateRequired = m_bRequired;
                     Intent intent = new Intent(m_oActivity, typeof(MU.PromptUser));
                     intent.PutExtra("AppName", m_oActivity.Resources.GetString(Resource.String.app_name));
-                    intent.PutExtra("MUAppName", "Android.SoldeMex");
+                    intent.PutExtra("MUAppName", Constants.m_sMUAppName);
                     intent.PutExtra("Version", m_oActivity.PackageManager.GetPackageInfo(m_oActivity.PackageName, 0).VersionCode);
                     intent.PutExtra("InstallerURL", m_sInstallerURL);
                     intent.PutExtra("NewVersion", m_iNewVersion);
@@ -3061,7 +3059,7 @@ namespace SoldeMex
                     loParams = new object[1];
                     loParams[0] = sReviewDescriptions;
 
-                    iFinish = m_oActivity.m_oMUGRemoteServer.HandleRequest(1, "MUGRemoteServerHandlerSoldeMex.clsMUGRemoteServerHandlerSoldeMex", "RetrieveReviewDescriptions", ref loParams, ref m_oActivity.m_sLastError);
+                    iFinish = m_oActivity.m_oMUGRemoteServer.HandleRequest(Constants.m_iMUGRemoteServerClientVersion, "MUGRemoteServerHandlerSoldeMex.clsMUGRemoteServerHandlerSoldeMex", "RetrieveReviewDescriptions", ref loParams, ref m_oActivity.m_sLastError);
                     if (iFinish != 0)
                     {
                         m_oActivity.m_sLastError = "Error retrieving review configuration from server: " + m_oActivity.m_sLastError;
@@ -3112,7 +3110,7 @@ namespace SoldeMex
                     int iFinish = 0;
 
                     ///reset defaults
-                    m_oActivity.m_sAvailableSettings = "3" + new string('1', "1100111".Length - 1);
+                    m_oActivity.m_sAvailableSettings = "3" + new string('1', Constants.sDEFAULTSETTINGS.Length - 1);
                     // Default marks every RFP code as available: one "1" per entry in
                     // m_sRFPCodeList, 16 in all.
                     m_oActivity.m_sAvailableRFPs = new string('1', m_oActivity.m_sRFPCodeList.Length);
@@ -3156,7 +3154,7 @@ namespace SoldeMex
                     loParams[3] = sServerAvailableSettings;
                     loParams[4] = sServerAvailableRFPs;
 
-                    iFinish = m_oActivity.m_oMUGRemoteServer.HandleRequest(1, "MUGRemoteServerHandlerSoldeMex.clsMUGRemoteServerHandlerSoldeMex", "RetrieveUserSettings", ref loParams, ref m_oActivity.m_sLastError);
+                    iFinish = m_oActivity.m_oMUGRemoteServer.HandleRequest(Constants.m_iMUGRemoteServerClientVersion, "MUGRemoteServerHandlerSoldeMex.clsMUGRemoteServerHandlerSoldeMex", "RetrieveUserSettings", ref loParams, ref m_oActivity.m_sLastError);
                     if (iFinish != 0)
                     {
                         m_oActivity.m_sLastError = "Retrieve User Settings failed: " + m_oActivity.m_sLastError;
@@ -3219,7 +3217,7 @@ namespace SoldeMex
                     // non-numeric or out-of-range code throws, and the catch returns 1.
                     if (m_oActivity.m_sAvailableRFPs.Substring(int.Parse(m_oActivity.m_oAppPreferences.getRFP()) - 1, 1).Equals("0"))
                     {
-                        m_oActivity.m_oAppPreferences.putRFP("003");
+                        m_oActivity.m_oAppPreferences.putRFP(Constants.sDEFAULTRFP);
                     }
 
                     Common.logMsg("readUserSettingsFromServer: m_oActivity.m_sRFPCode = " + m_oActivity.m_oAppPreferences.getRFP());
@@ -3562,7 +3560,7 @@ namespace SoldeMex
                     oRequestParams[9] = "," + m_oActivity.m_sFieldsConcatenatedToSend;
                     oRequestParams[10] = oDataRow;
 
-                    iFinish = m_oActivity.m_oMUGRemoteServer.HandleRequest(1, "MUGRemoteServerHandlerSoldeMex.clsMUGRemoteServerHandlerSoldeMex", "SubmitAndWaitVersion300", ref oRequestParams, ref m_oActivity.m_sLastError);
+                    iFinish = m_oActivity.m_oMUGRemoteServer.HandleRequest(Constants.m_iMUGRemoteServerClientVersion, "MUGRemoteServerHandlerSoldeMex.clsMUGRemoteServerHandlerSoldeMex", "SubmitAndWaitVersion300", ref oRequestParams, ref m_oActivity.m_sLastError);
                     if (iFinish != 0)
                     {
                         Common.logMsg("DoOneSubmission err: " + m_oActivity.m_sLastError);
@@ -3810,7 +3808,7 @@ namespace SoldeMex
                     loParams[4] = oTransaction.getReviewReferenceNumber().ToString();
                     loParams[5] = oTransaction.getReviewDescription().ToString();
 
-                    iFinish = m_oActivity.m_oMUGRemoteServer.HandleRequest(1, "MUGRemoteServerHandlerSoldeMex.clsMUGRemoteServerHandlerSoldeMex", "ReviewTransactionWithRefNum", ref loParams, ref m_oActivity.m_sLastError);
+                    iFinish = m_oActivity.m_oMUGRemoteServer.HandleRequest(Constants.m_iMUGRemoteServerClientVersion, "MUGRemoteServerHandlerSoldeMex.clsMUGRemoteServerHandlerSoldeMex", "ReviewTransactionWithRefNum", ref loParams, ref m_oActivity.m_sLastError);
                     if (iFinish != 0)
                     {
                         m_oActivity.m_sLastError = "Review Error: " + m_oActivity.m_sLastError;

@@ -270,7 +270,7 @@ namespace SoldeMex
                     // The parameter order is username, U_ID, old password, new password. A
                     // non-zero level means failure, and the server's message is written into
                     // m_sLastError through the ref argument.
-                    nErrLvl = oRSIADll.HandleRequest(1, "MUGRemoteServerHandlerSoldeMex.clsMUGRemoteServerHandlerSoldeMex",
+                    nErrLvl = oRSIADll.HandleRequest(Constants.m_iMUGRemoteServerClientVersion, "MUGRemoteServerHandlerSoldeMex.clsMUGRemoteServerHandlerSoldeMex",
                         "ChangePassword", ref Params, ref this.m_oActivity.m_sLastError);
 
                     // Check return code

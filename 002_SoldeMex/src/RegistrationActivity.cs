@@ -268,7 +268,7 @@ namespace SoldeMex
                 Params = new object[] { this.m_sU_ID, this.m_txtAgencyORI.Text.ToString(), this.m_txtDeviceORI.Text.ToString(),this.m_txtDeviceMnemonic.Text.ToString(),
                     this.m_oAppPreferences.getDeviceType(), this.m_txtScannerSerialNumber.Text, this.m_txtFalconUserID.Text.ToString(),  m_sDeviceType, string.Empty };
 
-                nErrLvl = oRSIADll.HandleRequest(1, "MUGRemoteServerHandlerSoldeMex.clsMUGRemoteServerHandlerSoldeMex",
+                nErrLvl = oRSIADll.HandleRequest(Constants.m_iMUGRemoteServerClientVersion, "MUGRemoteServerHandlerSoldeMex.clsMUGRemoteServerHandlerSoldeMex",
                     "RegisterDeviceVersion300", ref Params, ref this.m_sLastError);
 
                 // Check return code
@@ -318,7 +318,7 @@ namespace SoldeMex
                 // agency ORI, device ORI, mnemonic and device identifier.
                 Params = new object[] { this.m_txtScannerSerialNumber.Text, string.Empty, string.Empty, string.Empty, string.Empty };
 
-                nErrLvl = oRSIADll.HandleRequest(1, "MUGRemoteServerHandlerSoldeMex.clsMUGRemoteServerHandlerSoldeMex",
+                nErrLvl = oRSIADll.HandleRequest(Constants.m_iMUGRemoteServerClientVersion, "MUGRemoteServerHandlerSoldeMex.clsMUGRemoteServerHandlerSoldeMex",
                     "RetrieveDeviceRegistrationInfoBySerialNumber", ref Params, ref this.m_sLastError);
 
                  // Check return code

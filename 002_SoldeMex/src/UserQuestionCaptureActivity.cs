@@ -94,7 +94,7 @@ namespace SoldeMex
         }
 
         /// <summary>
-        /// Returns the answer to the caller as the activity result. (Result)(-1) is Result.Ok.
+        /// Returns the answer to the caller as the activity result.
         /// </summary>
         public void btnNext_Click(View view)
         {
@@ -110,7 +110,7 @@ namespace SoldeMex
             data.PutExtra("Captured", true.ToString());
             data.PutExtra("QuestionAnswer", m_txtQuestionAnswer.Text);
 
-            this.SetResult((Result)(-1), data);
+            this.SetResult(Result.Ok, data);
             Finish();
         }
 
