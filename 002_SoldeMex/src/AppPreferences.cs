@@ -224,7 +224,7 @@ namespace SoldeMex
         public float getTextBlobSize()
         {
             // The text size falls back to 14 when no value has been stored.
-            return m_oSharedPreferences.GetFloat(KEY_TEXTBLOBSIZE, (float)14);
+            return m_oSharedPreferences.GetFloat(KEY_TEXTBLOBSIZE, 14f);
         }
 
         public void putTextBlobSize(float value)

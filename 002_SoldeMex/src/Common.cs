@@ -199,10 +199,9 @@ namespace SoldeMex
                 int idx = 0;
                 foreach (double value in sample)
                 {
-                    double dVal = (double)value;
                     // Samples in -1..1 are scaled to the signed 16-bit range and stored
                     // little-endian, low byte first, as Pcm16bit expects.
-                    short sVal = (short)((dVal * 32767));
+                    short sVal = (short)(value * 32767);
                     generatedSound[idx++] = (byte)(sVal & 0x00ff);
                     generatedSound[idx++] = (byte)((sVal & 0xff00) >> 8);
                 }
@@ -910,8 +909,7 @@ namespace SoldeMex
             try
             {
                 Android.Telephony.TelephonyManager tm = (Android.Telephony.TelephonyManager)oContext.GetSystemService("phone");
-                string sRet = tm.SimSerialNumber;
-                return sRet;
+                return tm.SimSerialNumber;
             }
             catch (Exception)
             {

@@ -444,12 +444,9 @@ namespace SoldeMex
 
             var info = (AdapterView.AdapterContextMenuInfo)menuInfo;
 
-            var listAdapter = (IListAdapter)ListAdapter;
-
             Transaction oTransaction = m_oTransactions[info.Position];
 
-            MenuInflater menuInflater = MenuInflater;
-            menuInflater.Inflate(Resource.Menu.main_context_menu, menu);
+            MenuInflater.Inflate(Resource.Menu.main_context_menu, menu);
             if (!string.IsNullOrEmpty(oTransaction.getName()))
                 menu.SetHeaderTitle(oTransaction.getName());
         }
@@ -757,7 +754,7 @@ namespace SoldeMex
                 {
                     m_bNewResponse = false;
                     if (m_oAppPreferences.getResponseVibrate())
-                        Common.doVibrate(this, (long)500);
+                        Common.doVibrate(this, 500);
                     if (m_oAppPreferences.getResponseBeep())
                         Common.doNotificationSound(this);
                 }
@@ -822,23 +819,12 @@ namespace SoldeMex
         {
             try
             {
-                // One header weight per result type, plus optional Date and Name columns. For
-                // example, with 2 types and both optional columns, the weight is 4.
-                int iWeight = m_iNumResultTypes;
-                if (m_bShowDateColumn)
-                    iWeight++;
-
-                if (!m_bHideNameColumn)
-                    iWeight++;
-
                 int iColumnWidth = 0;
                 int iSeparatorWidth = 4;
 
                 // The header row is rebuilt from scratch, so calling this again after a password
                 // change or registration does not add duplicate columns.
                 m_oLayoutColHeaders.RemoveAllViews();
-
-                iColumnWidth = 0;
 
                 /// Separator
                 View oViewSeparatorStart = new View(this);
@@ -1113,7 +1099,7 @@ namespace SoldeMex
             {
                 // The last finger that verified is the default, and the capture activity restricts
                 // the choice to the user's enrolled fingers.
-                iFinger = Common.getFingerNumberByLabelTwoCharacter(m_oAppPreferences.getLogonFinger().ToString());
+                iFinger = Common.getFingerNumberByLabelTwoCharacter(m_oAppPreferences.getLogonFinger());
                 
                 Intent oIntent = new Intent(this, typeof(ScannerCaptureIBActivity));
                 oIntent.PutExtra("URL", m_sURL);
@@ -1579,8 +1565,8 @@ namespace SoldeMex
                         else
                         {
                             Common.logMsg("CheckURL go to doLogin");
-                            int iFinish2 = doLogin();
-                            if (iFinish2 != 0)
+                            iFinish = doLogin();
+                            if (iFinish != 0)
                             {
                                 Common.setText(this, m_txtStatusMessage, m_sLastError);
                                 return;
@@ -1651,8 +1637,8 @@ namespace SoldeMex
                     m_oAppPreferences.putDeviceId(m_sDeviceSerialNumber);
 
                     Common.logMsg("CaptureFPSN go to doLogin");
-                    int iFinish3 = doLogin();
-                    if (iFinish3 != 0)
+                    iFinish = doLogin();
+                    if (iFinish != 0)
                     {
                         Common.setText(this, m_txtStatusMessage, m_sLastError);
                         return;
@@ -1756,7 +1742,7 @@ namespace SoldeMex
                     Common.logMsg("Login m_iNumUserEnrolledFingers: " + m_iNumUserEnrolledFingers);
                     Common.logMsg("Login m_iQuestionTotal: " + m_iQuestionTotal.ToString());
                     Common.logMsg("Login m_bUserQuestionsEnrolled: " + m_bUserQuestionsEnrolled.ToString());
-                    Common.logMsg("Login m_sQuestion: " + m_sQuestion?.ToString());
+                    Common.logMsg("Login m_sQuestion: " + m_sQuestion);
                     if (string.IsNullOrEmpty(m_sUsername))
                     {
                         Finish();

@@ -77,7 +77,7 @@ namespace SoldeMex
             String sRetention = "10 Transactions";
             if (m_spinRetention.SelectedItem != null)
             {
-                sRetention = (String)m_spinRetention.SelectedItem.ToString();
+                sRetention = m_spinRetention.SelectedItem.ToString();
             }
             Intent intent = new Intent();
             intent.PutExtra("Retention", sRetention);

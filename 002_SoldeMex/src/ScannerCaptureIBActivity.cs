@@ -251,7 +251,7 @@ namespace SoldeMex
             if (m_oAppPreferences.getFPCaptureBeep())
                 Common.doBeepSound(this);
             if (m_oAppPreferences.getFPCaptureVibrate())
-                Common.doVibrate(this, (long)500);
+                Common.doVibrate(this, 500);
 
             // In two-finger mode the next finger (Finger + 1) follows the first.
             if (m_bTwoFinger && m_iCaptureIndex == 0)

@@ -108,21 +108,11 @@ namespace SoldeMex
 			TextView textView;
 			View dividerView;
 			LinearLayout.LayoutParams oLayoutParams;
-			int iWeightSum = m_iNumResultTypes;
 			int iWidth = 0;
 			int iDividerWidthInDP = 4;
 			// Layout parameters take pixels.
 			int iDividerWidth = (int)(iDividerWidthInDP * m_oContext.Resources.DisplayMetrics.Density + 0.5f);
 
-			if (m_bShowDateColumn)
-			{
-				iWeightSum++;
-			}
-			if (!m_bHideNameColumn)
-			{
-				iWeightSum++;
-			}
-			iWidth = 0;
 
 			dividerView = new View(m_oContext);
 			oLayoutParams = new LinearLayout.LayoutParams(iDividerWidth, LinearLayout.LayoutParams.FillParent);
