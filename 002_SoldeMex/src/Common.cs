@@ -83,8 +83,8 @@ namespace SoldeMex
             // SDK 16
             Android.Net.ConnectivityManager connectivityManager = (Android.Net.ConnectivityManager)oContext.GetSystemService("connectivity");
             // Only the Wi-Fi network is checked, whether or not it is the active one.
-            Android.Net.NetworkInfo activeNetworkInfo = connectivityManager.GetNetworkInfo(Android.Net.ConnectivityType.Wifi);
-            bRet = (activeNetworkInfo != null) && activeNetworkInfo.IsConnected;
+            Android.Net.NetworkInfo wifiNetworkInfo = connectivityManager.GetNetworkInfo(Android.Net.ConnectivityType.Wifi);
+            bRet = (wifiNetworkInfo != null) && wifiNetworkInfo.IsConnected;
 
 			return bRet;
         }

@@ -254,13 +254,13 @@ namespace SoldeMex
                 dlgShellNum.SetTitle("Serial Number");
             dlgShellNum.Window.SetSoftInputMode(SoftInput.StateVisible); 
 
-                EditText txShellNum = dlgShellNum.FindViewById<EditText>(Resource.Id.txtSerialNumber);
+                EditText txtShellNum = dlgShellNum.FindViewById<EditText>(Resource.Id.txtSerialNumber);
 
                 Button btnSubmit = dlgShellNum.FindViewById<Button>(Resource.Id.btnShellNumSubmit);
                 btnSubmit.Click += delegate {
                     // Both ends are trimmed, so a serial number of only spaces counts as empty and
                     // is rejected.
-                    string sShellNum = txShellNum.Text.TrimStart().TrimEnd();
+                    string sShellNum = txtShellNum.Text.TrimStart().TrimEnd();
                     int iRetVal = 0;
             
 

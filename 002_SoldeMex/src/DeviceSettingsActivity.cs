@@ -200,15 +200,15 @@ namespace SoldeMex
         [Export("btnOK_Click")]
         public void btnOK_Click(View view)
         {
-            string sSettingsSearchMatch = string.Empty;
+            string sSettings = string.Empty;
 
             if (m_rbMatch.Checked)
             {
-                sSettingsSearchMatch = "2";
+                sSettings = "2";
             }
             else if (m_rbSearch.Checked)
             {
-                sSettingsSearchMatch = "1";
+                sSettings = "1";
             }
             else
             {
@@ -223,16 +223,16 @@ namespace SoldeMex
                 return;
             }
 
-            sSettingsSearchMatch += FindViewById<CheckBox>(Resource.Id.chkCriminalHistoryFull).Checked ? "1" : "0";
-            sSettingsSearchMatch += FindViewById<CheckBox>(Resource.Id.chkCriminalHistorySummary).Checked ? "1" : "0";
-            sSettingsSearchMatch += FindViewById<CheckBox>(Resource.Id.chkSIDOnly).Checked ? "1" : "0";
-            sSettingsSearchMatch += FindViewById<CheckBox>(Resource.Id.chkWantsWarrants).Checked ? "1" : "0";
-            sSettingsSearchMatch += FindViewById<CheckBox>(Resource.Id.chkIIIStatusCheck).Checked ? "1" : "0";
-            sSettingsSearchMatch += FindViewById<CheckBox>(Resource.Id.chkIIICriminalHistoryFull).Checked ? "1" : "0";
+            sSettings += FindViewById<CheckBox>(Resource.Id.chkCriminalHistoryFull).Checked ? "1" : "0";
+            sSettings += FindViewById<CheckBox>(Resource.Id.chkCriminalHistorySummary).Checked ? "1" : "0";
+            sSettings += FindViewById<CheckBox>(Resource.Id.chkSIDOnly).Checked ? "1" : "0";
+            sSettings += FindViewById<CheckBox>(Resource.Id.chkWantsWarrants).Checked ? "1" : "0";
+            sSettings += FindViewById<CheckBox>(Resource.Id.chkIIIStatusCheck).Checked ? "1" : "0";
+            sSettings += FindViewById<CheckBox>(Resource.Id.chkIIICriminalHistoryFull).Checked ? "1" : "0";
             m_oAppPreferences.putCaptureAssociation(m_chkCaptureAssociation.Checked);
             m_oAppPreferences.putRFP(Common.getRFPCode(m_sRFPCodeList, m_sRFPDescriptionList, m_spinRFP.SelectedItem.ToString()));
 
-            m_oAppPreferences.putSettings(sSettingsSearchMatch);
+            m_oAppPreferences.putSettings(sSettings);
 
             Intent goBackIntent = new Intent();
             SetResult(Result.Ok, goBackIntent);

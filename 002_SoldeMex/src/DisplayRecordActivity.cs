@@ -436,7 +436,7 @@ namespace SoldeMex
 			string sNewLine = System.Environment.NewLine;
 
 			//*** Start at true so that the first data item is white, the next lemon lime ***//
-			bool bYellow = true;
+			bool bWhite = true;
 
 			// m_sName comes from the "Name" field found by the background task, or holds the
 			// no-hit text when there are no hits.
@@ -549,7 +549,7 @@ namespace SoldeMex
 						Common.setText( this, tvPromptView, sPrompt );
 						tvPromptView.LayoutParameters = new ViewGroup.LayoutParams( ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent );
 
-						if( bYellow == true )
+						if( bWhite == true )
 						{
 							tvPromptView.SetBackgroundColor( Android.Graphics.Color.White );
 						}
@@ -566,7 +566,7 @@ namespace SoldeMex
 						Common.setText( this, tvDataView , sData);
 						tvDataView.LayoutParameters = new ViewGroup.LayoutParams( ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent );
 
-						if( bYellow == true )
+						if( bWhite == true )
 						{
 							tvDataView.SetBackgroundColor( Android.Graphics.Color.White );
 						}
@@ -614,7 +614,7 @@ namespace SoldeMex
 								tvDataView.SetBackgroundColor( this.Resources.GetColor( Resource.Color.RISCAmbiguous ) );
 						}
 
-						bYellow = !bYellow;
+						bWhite = !bWhite;
 					}
 				}
 			}

@@ -527,29 +527,29 @@ namespace SoldeMex
                         m_oActivity.m_oAppPreferences.putLastUsername(m_oActivity.m_sUsername);
                     }
 
-                    Intent result_rr = new Intent();
-                    result_rr.PutExtra("Username", m_oActivity.m_sUsername);
-                    result_rr.PutExtra("U_ID", m_oActivity.m_sU_ID);
-                    result_rr.PutExtra("AllowPasswordChange", m_oActivity.m_bAllowPasswordChange);
-                    result_rr.PutExtra("PasswordExpired", m_oActivity.m_bPasswordExpired);
-                    result_rr.PutExtra("PasswordExpiredMsg", m_oActivity.m_sPasswordExpiredMsg);
-                    result_rr.PutExtra("PasswordExpireWarning", m_oActivity.m_bPasswordExpireWarning);
-                    result_rr.PutExtra("PasswordExpireWarningMsg", m_oActivity.m_sPasswordExpiredMsg);
-                    result_rr.PutExtra("Warning", m_oActivity.m_bWarning);
-                    result_rr.PutExtra("WarningMsg", m_oActivity.m_sWarningMsg);
+                    Intent oResult = new Intent();
+                    oResult.PutExtra("Username", m_oActivity.m_sUsername);
+                    oResult.PutExtra("U_ID", m_oActivity.m_sU_ID);
+                    oResult.PutExtra("AllowPasswordChange", m_oActivity.m_bAllowPasswordChange);
+                    oResult.PutExtra("PasswordExpired", m_oActivity.m_bPasswordExpired);
+                    oResult.PutExtra("PasswordExpiredMsg", m_oActivity.m_sPasswordExpiredMsg);
+                    oResult.PutExtra("PasswordExpireWarning", m_oActivity.m_bPasswordExpireWarning);
+                    oResult.PutExtra("PasswordExpireWarningMsg", m_oActivity.m_sPasswordExpiredMsg);
+                    oResult.PutExtra("Warning", m_oActivity.m_bWarning);
+                    oResult.PutExtra("WarningMsg", m_oActivity.m_sWarningMsg);
                     if (m_oActivity.m_bNewDeviceId)
                     {
-                        result_rr.PutExtra("NewDeviceId", m_oActivity.m_bNewDeviceId);
-                        result_rr.PutExtra("DeviceId", m_oActivity.m_sNewDeviceId);
+                        oResult.PutExtra("NewDeviceId", m_oActivity.m_bNewDeviceId);
+                        oResult.PutExtra("DeviceId", m_oActivity.m_sNewDeviceId);
                     }
-                    result_rr.PutExtra("RequireUserFinger", m_oActivity.m_bRequireUserFinger);
-                    result_rr.PutExtra("UserEnrolledFingers", m_oActivity.m_sUserEnrolledFingers);
-                    result_rr.PutExtra("UserQuestionsEnrolled", m_oActivity.m_bUserQuestionsEnrolled);
-                    result_rr.PutExtra("QuestionNumbers", m_oActivity.m_iQuestionNumbers);
-                    result_rr.PutExtra("Questions", m_oActivity.m_sQuestions);
-                    result_rr.PutExtra("QuestionTotal", m_oActivity.m_iQuestionTotal);
-                    result_rr.PutExtra("Question", m_oActivity.m_sQuestion);
-                    m_oActivity.SetResult(Result.Ok, result_rr);
+                    oResult.PutExtra("RequireUserFinger", m_oActivity.m_bRequireUserFinger);
+                    oResult.PutExtra("UserEnrolledFingers", m_oActivity.m_sUserEnrolledFingers);
+                    oResult.PutExtra("UserQuestionsEnrolled", m_oActivity.m_bUserQuestionsEnrolled);
+                    oResult.PutExtra("QuestionNumbers", m_oActivity.m_iQuestionNumbers);
+                    oResult.PutExtra("Questions", m_oActivity.m_sQuestions);
+                    oResult.PutExtra("QuestionTotal", m_oActivity.m_iQuestionTotal);
+                    oResult.PutExtra("Question", m_oActivity.m_sQuestion);
+                    m_oActivity.SetResult(Result.Ok, oResult);
 
                     m_oActivity.Finish();
                 }

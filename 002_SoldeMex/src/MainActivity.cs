@@ -593,16 +593,16 @@ namespace SoldeMex
             switch (item.ItemId)
             {
                 case Resource.Id.menuMainDeviceSettings:
-                    Intent intentDevicesSettings = new Intent(this, typeof(DeviceSettingsActivity));
-                    intentDevicesSettings.PutExtra("AvailableRFPs", m_sAvailableRFPs);
-                    intentDevicesSettings.PutExtra("AvailableSettings", m_sAvailableSettings);
-                    intentDevicesSettings.PutExtra("RFPCodeList", m_sRFPCodeList);
-                    intentDevicesSettings.PutExtra("RFPDescriptionList", m_sRFPDescriptionList);
-                    StartActivityForResult(intentDevicesSettings, ACTIVITYDEVICESETTINGS);
+                    Intent intentDeviceSettings = new Intent(this, typeof(DeviceSettingsActivity));
+                    intentDeviceSettings.PutExtra("AvailableRFPs", m_sAvailableRFPs);
+                    intentDeviceSettings.PutExtra("AvailableSettings", m_sAvailableSettings);
+                    intentDeviceSettings.PutExtra("RFPCodeList", m_sRFPCodeList);
+                    intentDeviceSettings.PutExtra("RFPDescriptionList", m_sRFPDescriptionList);
+                    StartActivityForResult(intentDeviceSettings, ACTIVITYDEVICESETTINGS);
                     return true;
                 case Resource.Id.menuMainDeviceInfo:
-                    Intent intentDevices = new Intent(this, typeof(DeviceInfoActivity));
-                    StartActivity(intentDevices);
+                    Intent intentDeviceInfo = new Intent(this, typeof(DeviceInfoActivity));
+                    StartActivity(intentDeviceInfo);
                     return true;
                 case Resource.Id.menuMainRegistration:
                     Intent intentRegistration = new Intent(this, typeof(RegistrationActivity));
@@ -1251,7 +1251,7 @@ namespace SoldeMex
             Transaction oTransaction;
             int iRetentionTransactions = 10; /// default to retain 10
             int iRetentionHours = -1;
-            bool bError = false;
+            bool bRemoved = false;
             int iPos;
 
             sRetention = m_oAppPreferences.getRetention();
@@ -1292,7 +1292,7 @@ namespace SoldeMex
                         // Remove from list.
                         m_oTransactions.RemoveAt(iPos);
 
-                        bError = true;
+                        bRemoved = true;
                     }
                     else
                     {
@@ -1311,13 +1311,11 @@ namespace SoldeMex
                     /// remove from list
                     m_oTransactions.RemoveAt(m_oTransactions.Count - 1);
 
-                    bError = true;
+                    bRemoved = true;
                 }
             }
 
-            // bError here only records that something was deleted, so the list gets refreshed. It
-            // is not a failure.
-            m_bListChanged = bError || m_bListChanged;
+            m_bListChanged = bRemoved || m_bListChanged;
 
             return 0;
         }
@@ -3483,7 +3481,7 @@ namespace SoldeMex
                 object[] oDataRow = null;
                 byte[] bBytes = null;
 
-                bool bHitFalcon = false;
+                bool bHitRISC = false;
                 bool bHitVALVARO = false;
                 string sResult = string.Empty;
                 int[] iNumHits = null;
@@ -3568,50 +3566,49 @@ namespace SoldeMex
                     oTransaction.setRISCAction((string)Common.getFieldValue("RISCAction", m_oActivity.m_sFields, oDataRow));
 
                     bHitVALVARO = false;
-                    bHitFalcon = false;
+                    bHitRISC = false;
                     // Maps the RISC result letter to a hit flag: "R" and "Y" count as hits, while
-                    // "G" and "T" do not. Any other letter leaves bHitFalcon false.
+                    // "G" and "T" do not. Any other letter leaves bHitRISC false.
                     if (oTransaction.getRISCResult().Equals("R"))
                     {
-                        bHitFalcon = true;
+                        bHitRISC = true;
                     }
                     else if (oTransaction.getRISCResult().Equals("G"))
                     {
-                        bHitFalcon = false;
+                        bHitRISC = false;
                     }
                     else if (oTransaction.getRISCResult().Equals("Y"))
                     {
-                        bHitFalcon = true;
+                        bHitRISC = true;
                     }
                     else if (oTransaction.getRISCResult().Equals("T"))
                     {
-                        bHitFalcon = false;
+                        bHitRISC = false;
                     }
 
-                    // The flag passed here is bHitVALVARO even though the parameter is named
-                    // bHitFalcon, so the Message field decides the VALVARO hit. RISC and VALVARO
-                    // stay separate results.
+                    // The Message field decides the VALVARO hit. RISC and VALVARO stay separate
+                    // results.
                     iFinish = HandleInitialFalconResultValue(oTransaction, ref oDataRow, ref bHitVALVARO);
                     if (iFinish != 0) return iFinish;
 
                     // The array holds one slot per result type, in m_sResultTypes order: index 0
                     // is VALVARO and index 1 is RISC.
                     iNumHits = new int[2];
-                    if (bHitFalcon || bHitVALVARO)
+                    if (bHitRISC || bHitVALVARO)
                     {
-                        if (bHitFalcon && !bHitVALVARO)
+                        if (bHitRISC && !bHitVALVARO)
                         {
                             sResult = "Hit (RISC)";
                             iNumHits[0] = 0;
                             iNumHits[1] = 1;
                         }
-                        else if (!bHitFalcon && bHitVALVARO)
+                        else if (!bHitRISC && bHitVALVARO)
                         {
                             sResult = "Hit (VALVARO)";
                             iNumHits[0] = 1;
                             iNumHits[1] = 0;
                         }
-                        else if (bHitFalcon && bHitVALVARO)
+                        else if (bHitRISC && bHitVALVARO)
                         {
                             sResult = "Hit (RISC, VALVARO)";
                             iNumHits[0] = 1;
@@ -3641,7 +3638,7 @@ namespace SoldeMex
                 return 0;
             }
 
-            private int HandleInitialFalconResultValue(Transaction oTransaction, ref object[] oDataRow, ref bool bHitFalcon)
+            private int HandleInitialFalconResultValue(Transaction oTransaction, ref object[] oDataRow, ref bool bHit)
             {
                 string sResult = string.Empty;
                 try
@@ -3652,15 +3649,15 @@ namespace SoldeMex
                     // the "HIT" substring test below it.
                     if (IsResponseNoHitMessage(sResult))
                     {
-                        bHitFalcon = false;
+                        bHit = false;
                     }
                     else if (sResult.ToUpper().Contains("AMBIGUOUS"))
                     {
-                        bHitFalcon = true;
+                        bHit = true;
                     }
                     else if (sResult.ToUpper().Contains("HIT"))
                     {
-                        bHitFalcon = true;
+                        bHit = true;
                     }
                 }
                 catch (Exception oException)

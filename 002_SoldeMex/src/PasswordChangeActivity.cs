@@ -261,16 +261,16 @@ namespace SoldeMex
                     object[] Params = null;
                     int nErrLvl = 0;
 
-                    SoldeMex.MUGRemoteServer.MUGRemoteService oRSIADll = new SoldeMex.MUGRemoteServer.MUGRemoteService();
-                    oRSIADll.Url = this.m_oActivity.m_oAppPreferences.getURL();
+                    SoldeMex.MUGRemoteServer.MUGRemoteService oMUGRemoteServer = new SoldeMex.MUGRemoteServer.MUGRemoteService();
+                    oMUGRemoteServer.Url = this.m_oActivity.m_oAppPreferences.getURL();
                     // A timeout of -1 means the SOAP call waits indefinitely for the server.
-                    oRSIADll.Timeout = -1;
+                    oMUGRemoteServer.Timeout = -1;
 
                     Params = new object[] { this.m_oActivity.m_sUsername, this.m_oActivity.m_sU_ID, this.m_oActivity.m_sOldPassword, this.m_oActivity.m_sNewPassword };
                     // The parameter order is username, U_ID, old password, new password. A
                     // non-zero level means failure, and the server's message is written into
                     // m_sLastError through the ref argument.
-                    nErrLvl = oRSIADll.HandleRequest(Constants.m_iMUGRemoteServerClientVersion, "MUGRemoteServerHandlerSoldeMex.clsMUGRemoteServerHandlerSoldeMex",
+                    nErrLvl = oMUGRemoteServer.HandleRequest(Constants.m_iMUGRemoteServerClientVersion, "MUGRemoteServerHandlerSoldeMex.clsMUGRemoteServerHandlerSoldeMex",
                         "ChangePassword", ref Params, ref this.m_oActivity.m_sLastError);
 
                     // Check return code

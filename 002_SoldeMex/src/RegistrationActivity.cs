@@ -258,9 +258,9 @@ namespace SoldeMex
                 object[] Params = null;
                 int nErrLvl = 0;
 
-                SoldeMex.MUGRemoteServer.MUGRemoteService oRSIADll = new SoldeMex.MUGRemoteServer.MUGRemoteService();
-                oRSIADll.Url = this.m_oAppPreferences.getURL();
-                oRSIADll.Timeout = -1;
+                SoldeMex.MUGRemoteServer.MUGRemoteService oMUGRemoteServer = new SoldeMex.MUGRemoteServer.MUGRemoteService();
+                oMUGRemoteServer.Url = this.m_oAppPreferences.getURL();
+                oMUGRemoteServer.Timeout = -1;
                 
                 // Nine slots in order: U_ID, agency ORI, device ORI, mnemonic, stored device type,
                 // scanner serial, Falcon user ID, the DeviceType extra, and an empty slot 8.
@@ -268,7 +268,7 @@ namespace SoldeMex
                 Params = new object[] { this.m_sU_ID, this.m_txtAgencyORI.Text.ToString(), this.m_txtDeviceORI.Text.ToString(),this.m_txtDeviceMnemonic.Text.ToString(),
                     this.m_oAppPreferences.getDeviceType(), this.m_txtScannerSerialNumber.Text, this.m_txtFalconUserID.Text.ToString(),  m_sDeviceType, string.Empty };
 
-                nErrLvl = oRSIADll.HandleRequest(Constants.m_iMUGRemoteServerClientVersion, "MUGRemoteServerHandlerSoldeMex.clsMUGRemoteServerHandlerSoldeMex",
+                nErrLvl = oMUGRemoteServer.HandleRequest(Constants.m_iMUGRemoteServerClientVersion, "MUGRemoteServerHandlerSoldeMex.clsMUGRemoteServerHandlerSoldeMex",
                     "RegisterDeviceVersion300", ref Params, ref this.m_sLastError);
 
                 // Check return code
@@ -310,15 +310,15 @@ namespace SoldeMex
                 object[] Params = null;
                 int nErrLvl = 0;
 
-                SoldeMex.MUGRemoteServer.MUGRemoteService oRSIADll = new SoldeMex.MUGRemoteServer.MUGRemoteService();
-                oRSIADll.Url = this.m_oAppPreferences.getURL();
-                oRSIADll.Timeout = -1;
+                SoldeMex.MUGRemoteServer.MUGRemoteService oMUGRemoteServer = new SoldeMex.MUGRemoteServer.MUGRemoteService();
+                oMUGRemoteServer.Url = this.m_oAppPreferences.getURL();
+                oMUGRemoteServer.Timeout = -1;
 
                 // Slot 0 sends the scanner serial. Slots 1 to 4 are filled by the server with
                 // agency ORI, device ORI, mnemonic and device identifier.
                 Params = new object[] { this.m_txtScannerSerialNumber.Text, string.Empty, string.Empty, string.Empty, string.Empty };
 
-                nErrLvl = oRSIADll.HandleRequest(Constants.m_iMUGRemoteServerClientVersion, "MUGRemoteServerHandlerSoldeMex.clsMUGRemoteServerHandlerSoldeMex",
+                nErrLvl = oMUGRemoteServer.HandleRequest(Constants.m_iMUGRemoteServerClientVersion, "MUGRemoteServerHandlerSoldeMex.clsMUGRemoteServerHandlerSoldeMex",
                     "RetrieveDeviceRegistrationInfoBySerialNumber", ref Params, ref this.m_sLastError);
 
                  // Check return code

@@ -66,58 +66,58 @@ namespace SoldeMex
         {
             string sFile1 = string.Empty;
             string sFile2 = string.Empty;
-            int n1 = 0;
-            int n2 = 0;
-            // Each test pairs two sample image files with two finger numbers: n1 belongs to sFile1
-            // and n2 to sFile2.
+            int iFinger1 = 0;
+            int iFinger2 = 0;
+            // Each test pairs two sample image files with two finger numbers: iFinger1 belongs to sFile1
+            // and iFinger2 to sFile2.
             if (m_rbRIDHIT.Checked)
             {
                 sFile1 = "RIDHIT_7.bmp";
                 sFile2 = "RIDHIT_8.bmp";
-                n1 = 7;
-                n2 = 8;
+                iFinger1 = 7;
+                iFinger2 = 8;
             }
             else if (m_rbRISCHITRIDHIT.Checked)
             {
                 sFile1 = "RISCHITRIDHIT_2.BMP";
                 sFile2 = "RISCHITRIDHIT_3.BMP";
-                n1 = 2;
-                n2 = 3;
+                iFinger1 = 2;
+                iFinger2 = 3;
             }
             else if (m_rbRISCHITRIDNOHIT.Checked)
             {
                 sFile1 = "RISCHITRIDNOHIT_2.BMP";
                 sFile2 = "RISCHITRIDNOHIT_7.BMP";
-                n1 = 2;
-                n2 = 7;
+                iFinger1 = 2;
+                iFinger2 = 7;
             }
             else if (m_rbRISCNOHITRIDHIT.Checked)
             {
                 sFile1 = "RISCNOHITRIDHIT_2.BMP";
                 sFile2 = "RISCNOHITRIDHIT_3.BMP";
-                n1 = 2;
-                n2 = 3;
+                iFinger1 = 2;
+                iFinger2 = 3;
             }
             else if (m_rbFBINOMATCH.Checked)
             {
                 sFile1 = "FBINOMATCH_7.BMP";
                 sFile2 = "FBINOMATCH_8.BMP";
-                n1 = 7;
-                n2 = 8;
+                iFinger1 = 7;
+                iFinger2 = 8;
             }
             else if (m_rbMickeyMouse.Checked)
             {
                 sFile1 = "MickeyMouse_RI.BMP";
                 sFile2 = "MickeyMouse_RM.BMP";
-                n1 = 2;
-                n2 = 3;
+                iFinger1 = 2;
+                iFinger2 = 3;
             }
             else if (m_rbRIDAMBIGUOUS.Checked)
             {
                 sFile1 = "Ambiguous_RI.BMP";
                 sFile2 = "Ambiguous_RM.BMP";
-                n1 = 2;
-                n2 = 3;
+                iFinger1 = 2;
+                iFinger2 = 3;
             }
             else
             {
@@ -130,8 +130,8 @@ namespace SoldeMex
             Intent oResultsData = new Intent();
             oResultsData.PutExtra("FileName1", sFile1);
             oResultsData.PutExtra("FileName2", sFile2);
-            oResultsData.PutExtra("Finger1", n1);
-            oResultsData.PutExtra("Finger2", n2);
+            oResultsData.PutExtra("Finger1", iFinger1);
+            oResultsData.PutExtra("Finger2", iFinger2);
             // The result must be set before Finish so the caller receives Ok together with the
             // data.
             SetResult(Result.Ok, oResultsData);
