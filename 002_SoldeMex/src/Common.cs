@@ -994,7 +994,7 @@ namespace SoldeMex
                 var halfWidth = (int)(floatWidth / 2);
                 // Doubling stops when either halved side would fall to or below the request.
                 // Example: a 4000x3000 photo with a 500x500 request gives halves 2000x1500, then
-                // 1, 2 and 4 pass the test and 8 fails (1500/8 = 187), so the result is 8.
+                // 1 and 2 pass the test and 4 fails (1500/4 = 375), so the result is 4.
                 while (halfHeight / inSampleSize > reqHeight && halfWidth / inSampleSize > reqWidth)
                 {
                     inSampleSize *= 2;

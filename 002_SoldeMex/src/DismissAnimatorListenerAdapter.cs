@@ -14,8 +14,8 @@ namespace SoldeMex
         }
 
         /// <summary>
-        /// Returns the height recorded before the collapse, so the parent can restore views once
-        /// the animation ends.
+        /// Hands the parent the height recorded before the collapse, so it can restore the views
+        /// once the animation ends.
         /// </summary>
         public override void OnAnimationEnd(Animator animation)
         {

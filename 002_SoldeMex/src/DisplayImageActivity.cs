@@ -13,7 +13,7 @@ namespace SoldeMex
 {
     /// <summary>
     /// Expects a "Name" string and an "Image" extra holding encoded image bytes, as sent by
-    /// DeviceInfoActivity when a field is tapped.
+    /// DeviceInfoActivity (a field's barcode), ViewPrintsActivity and DisplayRecordActivity.
     /// </summary>
     [Activity (Label = "DisplayImageActivity", Theme = "@style/AppTheme", ScreenOrientation = ScreenOrientation.FullUser, ConfigurationChanges = Android.Content.PM.ConfigChanges.ScreenSize | Android.Content.PM.ConfigChanges.Orientation)]			
 	class DisplayImageActivity : Activity
@@ -35,7 +35,7 @@ namespace SoldeMex
             // A missing "Image" extra gives a null array here, and Length then throws.
             Bitmap bitmap = BitmapFactory.DecodeByteArray(bitmapData, 0, bitmapData.Length);
             imgBarcode.SetImageBitmap(bitmap);
-            // FitCenter scales the barcode to fit the screen while keeping its aspect ratio, so
+            // FitCenter scales the image to fit the screen while keeping its aspect ratio, so
             // its proportions are not distorted.
             imgBarcode.SetScaleType(ImageView.ScaleType.FitCenter);
             // Tapping the image closes the screen, the same as the Up button.

@@ -620,7 +620,7 @@ namespace SoldeMex
 			}
 
 
-			//*** Invalidate options options menu
+			//*** Invalidate options menu
 			InvalidateOptionsMenu();
 		}
 

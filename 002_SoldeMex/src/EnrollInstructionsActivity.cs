@@ -88,8 +88,8 @@ namespace SoldeMex
 
             m_sURL = Intent.GetStringExtra("URL");
             // The scanner activity gets the original URL, but enrollment goes to the fingerprint
-            // service. The path is matched in lower case, so the whole URL is lowered first. The
-            // background tasks repeat this same rewrite instead of reading this field.
+            // service. The path is matched in lower case, so the whole URL is lowered first. Only
+            // doEnrollFinger reads this field; the other background calls repeat the rewrite.
             m_sFPSURL = m_sURL.ToLower().Replace("mugremoteserver/mugremoteservice.asmx", "fps/fps.asmx");
             Common.logMsg("EnrollInstructions: m_sURL = " + m_sURL);
 

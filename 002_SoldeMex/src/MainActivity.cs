@@ -2913,7 +2913,7 @@ namespace SoldeMex
             /// <summary>
             /// InitTask Constructor
             /// </summary>
-            /// <param name="activity">Reference to calling activity (generally itself).</param>
+            /// <param name="oActivity">Reference to calling activity (generally itself).</param>
             public InitTask(MainActivity oActivity)
             {
                 m_oActivity = oActivity;
@@ -3174,8 +3174,8 @@ namespace SoldeMex
 
                     // The loop length comes from the stored settings, not from the mask. A mask
                     // shorter than the stored settings throws in Substring, and the catch reports
-                    // failure. An empty first mask character leaves sFinalSettings empty before
-                    // the loop.
+                    // failure. A first mask character other than "1", "2" or "3" leaves
+                    // sFinalSettings empty before the loop.
                     for (int i = 1; i < m_oActivity.m_oAppPreferences.getSettings().Length; i++)
                     {
                         if (m_oActivity.m_sAvailableSettings.Substring(i, 1).Equals("0"))

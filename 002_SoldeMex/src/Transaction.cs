@@ -17,7 +17,7 @@ namespace SoldeMex
 	/// <summary>
 	/// Derives from Java.Lang.Object so an instance can be handed back from the list adapter's
 	/// GetItem. Newtonsoft serializes the private fields marked JsonProperty, so renaming a field
-	/// changes the stored JSON and older saved records no longer fill it.
+	/// changes the JSON that screens pass each other in the "Transaction" extra.
 	/// </summary>
 	public class Transaction : Java.Lang.Object
 	{

@@ -150,8 +150,7 @@ namespace SoldeMex
         }
 
         /// <summary>
-        /// Any version change, up or down, drops the table and rebuilds it empty. No data is
-        /// carried over.
+        /// A higher version drops the table and rebuilds it empty. No data is carried over.
         /// </summary>
         public override void OnUpgrade(SQLiteDatabase db, Int32 oldVersion, Int32 newVersion)
         {

@@ -52,7 +52,7 @@ namespace SoldeMex
 
         /// <summary>
         /// Expects the Transaction as JSON in the "Transaction" extra. If that extra is missing,
-        /// m_oTransaction is null and the first getter call below throws.
+        /// JsonConvert.DeserializeObject throws.
         /// </summary>
         protected override void OnCreate(Bundle savedInstanceState)
         {
