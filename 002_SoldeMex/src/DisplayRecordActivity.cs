@@ -752,7 +752,7 @@ namespace SoldeMex
 						m_oActivity.m_sDataPrompts = sDataPromptsJoined.Split( new string[] { m_oActivity.m_sSPLITTER }, StringSplitOptions.None );
 
 						sDataValsJoined = (string)oArgs[ 3 ];
-						m_oActivity.m_sDataVals = sDataValsJoined.Split( new string[] { m_oActivity.m_sSPLITTER }, StringSplitOptions.None );;
+						m_oActivity.m_sDataVals = sDataValsJoined.Split( new string[] { m_oActivity.m_sSPLITTER }, StringSplitOptions.None );
 
 						m_oActivity.m_iNumDataItems = (int)oArgs[ 4 ];
 

@@ -165,7 +165,7 @@ namespace SoldeMex
             // Up cannot leave the screen until the same two-finger rule is met.
             FindViewById(Resource.Id.enrollinstructions_btnnext).Click += delegate
             {
-                btnNext_Click((Button)FindViewById(Resource.Id.enrollinstructions_btnnext));
+                btnNext_Click(FindViewById(Resource.Id.enrollinstructions_btnnext));
             };
 
             // Each image passes its own fixed finger number. The scanner is then limited to that

@@ -385,7 +385,7 @@ namespace SoldeMex
                 m_oDataSrc.Delete(m_oTransactions[position]);
                 // Remove from list.
                 m_oTransactions.RemoveAt(position);
-            };
+            }
 
             // Reset the list.
             m_oAdapter.updateData(m_oTransactions);

@@ -609,7 +609,7 @@ namespace SoldeMex
                 {
                     if (i < sArrArrResultTypeErrorStr.Length)
                     {
-                        sArrResultTypeErrorStrValues[i] = sArrArrResultTypeErrorStr[i].ToString();
+                        sArrResultTypeErrorStrValues[i] = sArrArrResultTypeErrorStr[i];
                     }
                 }
 
