@@ -68,8 +68,8 @@ namespace SoldeMex
             string sFile2 = string.Empty;
             int iFinger1 = 0;
             int iFinger2 = 0;
-            // Each test pairs two sample image files with two finger numbers: iFinger1 belongs to sFile1
-            // and iFinger2 to sFile2.
+            // Each test pairs two sample image files with two finger numbers: iFinger1 belongs to
+            // sFile1 and iFinger2 to sFile2.
             if (m_rbRIDHIT.Checked)
             {
                 sFile1 = "RIDHIT_7.bmp";
